@@ -1,0 +1,40 @@
+using System;
+using VALRELIO.Runtime;
+using VALRELIO.Runtime.Biz;
+using VALRELIO.Runtime.Biz.Service;
+using VALRELIO.Runtime.Biz.Query;
+using VALRELIO.Runtime.Biz.Rule;
+using VALRELIO.Runtime.Biz.Schema;
+using VALRELIO.Runtime.Core.Lib;
+using VALRELIO.Runtime.Core.Loaders;
+using VALRELIO.Runtime.DataObject.Entity;
+using VALRELIO.Runtime.DataObject;
+using Task = VALRELIO.Workflow.Tasks.Entities.Task;
+namespace VALRELIO.Workflow.Tasks.Services
+{
+	[Version("1.0.0.0")]
+	[Generated]
+	public abstract class AbstractProphetService : BaseEntityService<Int64, VALRELIO.Workflow.Tasks.Entities.Prophet>, IProphetService
+	{
+		protected const string METADATA_NAME = "VALRELIO.Workflow.Tasks.Prophet";
+		protected AbstractProphetService(String entityName)
+			: base(entityName)
+		{
+		}
+	}
+	
+	[Business(METADATA_NAME, MetadataRuntimeType.User)]
+	public class ProphetService : AbstractProphetService
+	{
+		protected ProphetService()
+			: base("VALRELIO.Workflow.Tasks.Prophet")
+		{
+
+		}
+		protected ProphetService(String entityName)
+			: base(entityName)
+		{
+
+		}
+	}
+}
