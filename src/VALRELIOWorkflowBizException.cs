@@ -13,13 +13,13 @@ namespace VALRELIO.Workflow.Biz
             }
         }
 
-        public VALRELIOWorkflowBizExceptoin(string errorCode, object[] parameters)
+        public VALRELIOWorkflowBizExceptoin(string errorCode, params object[] parameters)
             : base(errorCode, parameters)
         {
 
         }
 
-        public VALRELIOWorkflowBizExceptoin(Exception innerException, string errorCode, object[] parameters)
+        public VALRELIOWorkflowBizExceptoin(Exception innerException, string errorCode, params object[] parameters)
             : base(innerException, errorCode, parameters)
         {
 

@@ -3,8 +3,8 @@ namespace VALRELIO.Workflow.Processes.Services
     using System;
     using VALRELIO.Runtime.Biz.Service;
     using VALRELIO.Runtime.Core.Loaders;
-    using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
-    using VALRELIO.Workflow.Biz.Processes.JsonDataType.TemplateObject;
+    using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+    using static VALRELIO.Workflow.Biz.Processes.JsonDataType.TemplateObject;
     using VALRELIO.Workflow.Processes.Entities;
 
     [GeneratedAttribute, Version("1.0.0.0")]

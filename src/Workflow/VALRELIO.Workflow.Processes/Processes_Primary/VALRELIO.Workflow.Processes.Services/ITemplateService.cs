@@ -4,8 +4,8 @@ using VALRELIO.Runtime.Core.Loaders;
 using VALRELIO.Runtime.Metadata.Common;
 using VALRELIO.Workflow.Processes.Entities;
 using VALRELIO.Workflow.WorkflowEngines;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.TemplateObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.TemplateObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
 
 namespace VALRELIO.Workflow.Processes.Services
 {
