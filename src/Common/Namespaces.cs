@@ -1,6 +1,5 @@
 // 仅被引用、尚无类型的命名空间。
 namespace VALRELIO.Workflow.Tasks { }
-namespace VALRELIO.Workflow.WorkflowEngines { }
 namespace VALRELIO.Workflow.Biz.WorkflowEngines { }
 namespace VALRELIO.Workflow.Processes.BusinessRules { }
 namespace VALRELIO.Workflow.Processes.Resources { }

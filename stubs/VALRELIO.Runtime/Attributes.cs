@@ -17,16 +17,24 @@ namespace VALRELIO.Runtime.Core.Loaders
         public BusinessAttribute(string name, MetadataRuntimeType type) { Name = name; Type = type; }
         public string Name { get; private set; }
         public MetadataRuntimeType Type { get; set; }
+        public MetadataRuntimeType MetadataRuntimeType { get { return Type; } set { Type = value; } }
     }
 
     [AttributeUsage(AttributeTargets.All)]
-    public class GeneratedAttribute : Attribute { }
+    public class GeneratedAttribute : Attribute
+    {
+        public GeneratedAttribute() { }
+        public GeneratedAttribute(string tool) { Tool = tool; }
+        public string Tool { get; private set; }
+        public string Version { get; set; }
+    }
 
     [AttributeUsage(AttributeTargets.All)]
     public class VersionAttribute : Attribute
     {
-        public VersionAttribute(string version) { Value = version; }
-        public string Value { get; private set; }
+        public VersionAttribute() { }
+        public VersionAttribute(string version) { VersionString = version; }
+        public string VersionString { get; set; }
     }
 }
 

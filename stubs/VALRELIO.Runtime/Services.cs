@@ -110,6 +110,23 @@ CREATE TABLE IF NOT EXISTS T_SYS_ORG (F_ID TEXT PRIMARY KEY, F_NAME TEXT, F_FULL
 namespace VALRELIO.Runtime.Biz.Service
 {
     public interface IService { }
+    public interface IBusinessService { }
+
+    /// <summary>Base of the business (non-entity) services.</summary>
+    public abstract class VALRELIOService : IBusinessService
+    {
+        protected virtual string GetMetadataName() { return TypeRegistry.NameOf(GetType()); }
+
+        /// <summary>Deletes, through the entity service, every entity that meets the filter.</summary>
+        public static void DeleteEntityByFilter<K, T>(IBaseEntityService<K, T> service, Filter filter) where T : SimpleEntity
+        {
+            Criteria criteria = new Criteria();
+            criteria.SetFilter(filter);
+            string keyName = MetadataHelper.Current.GetEntity(TypeRegistry.NameOf(typeof(T))).KeyName;
+            foreach (T entity in service.GetEntityList(criteria))
+                service.DeleteEntity((K)Convert.ChangeType(entity.Get(keyName), typeof(K), CultureInfo.InvariantCulture));
+        }
+    }
     public interface IStronglyTypedService { }
     public interface IEntityServiceConfig { }
 

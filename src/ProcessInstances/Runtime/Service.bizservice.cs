@@ -25,30 +25,6 @@ using VALRELIO.Workflow.Processes.Services;
 
 namespace VALRELIO.Workflow.ProcessInstances.Services
 {
-	#region 业务服务接口
-
-	/// <summary>
-	/// Runtime 业务服务接口(IRuntime_BizService)
-	/// </summary>
-	[Generated("MetaDataBuilder", Version = "1.0.0.0")]
-	[Version(VersionString = "1.0.0.0")]
-    public interface IRuntimeService : IBusinessService
-	{
-        [Generated()]
-		MetadataObject.EnumDataType[] GetAllTaskStatus(RuntimeObject.GetAllTaskStatusArgs Args);
-
-        [Generated()]
-		VALRELIO.Runtime.Biz.Service.IPagedList<VALRELIO.Workflow.ProcessInstances.Entities.ProcessInstanceQuery> QueryInstance(RuntimeObject.QueryInstanceArgs Args);
-
-        [Generated()]
-		void EndInstanceByProcess(RuntimeObject.EndInstanceByProcessArgs Args);
-
-        [Generated()]
-		void SetInstanceNewVersionByProcess(RuntimeObject.SetInstanceNewVersionByProcessArgs Args);
-	}
-
-	#endregion
-
 	#region 抽象的业务服务实现
 	/// <summary>
 	/// Runtime 的抽象业务服务实现。在不修改MetaData的情况下，用户可以继承这个类来覆盖缺省的实现。

@@ -5,8 +5,8 @@ using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.EntityService;
 
 using VALRELIO.Workflow.Common;
-using VALRELIO.Workflow.Biz.ProcessInstances.JsonDataType.RuntimeObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.ProcessInstances.JsonDataType.RuntimeObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
 using VALRELIO.Workflow.Orgs;
 using VALRELIO.Workflow.ProcessInstances.Entities;
 
