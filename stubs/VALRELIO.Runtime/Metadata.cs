@@ -61,31 +61,51 @@ namespace VALRELIO.Runtime.Metadata.Model.Enums
 
 namespace VALRELIO.Runtime.Metadata.Model.Entity
 {
-    /// <summary>A property: its column (none for child lists), data type and the entity or enum it links to.</summary>
-    public class PropertyInfo : MetadataObjectInfo
+    public interface IPropertyInfo : IRootMetadataObject
     {
-        public string Column { get; set; }
+        string Name { get; }
+    }
+
+    public interface IPersistentPropertyInfo : IPropertyInfo
+    {
+        string ColumnName { get; }
+    }
+
+    public interface IEntityInfo : IRootMetadataObject
+    {
+    }
+
+    public interface IPersistentEntityInfo : IEntityInfo
+    {
+        string TableName { get; }
+        IList<PersistentPropertyInfo> Properties { get; }
+    }
+
+    /// <summary>A property: its column (none for child lists), data type and the entity or enum it links to.</summary>
+    public class PersistentPropertyInfo : MetadataObjectInfo, IPersistentPropertyInfo
+    {
+        public string ColumnName { get; set; }
         public string DataType { get; set; }
         /// <summary>The enum or entity named by an Enum, Entity or List property.</summary>
         public string Link { get; set; }
         /// <summary>For a List: the child entity's property that refers to the parent.</summary>
         public string LinkProperty { get; set; }
         public override string ObjectType { get { return "Property"; } }
-        public bool IsList { get { return DataType == "List"; } }
     }
 
-    public class EntityInfo : MetadataObjectInfo
+    /// <summary>An entity over a table or view: its key and properties.</summary>
+    public class PersistentEntityInfo : MetadataObjectInfo, IPersistentEntityInfo
     {
-        public string Table { get; set; }
+        public string TableName { get; set; }
         public string KeyName { get; set; }
-        public IList<PropertyInfo> Properties { get; } = new List<PropertyInfo>();
+        public IList<PersistentPropertyInfo> Properties { get; } = new List<PersistentPropertyInfo>();
         public override string ObjectType { get { return "Entity"; } }
 
-        public PropertyInfo GetProperty(string name)
+        public PersistentPropertyInfo GetProperty(string name)
         {
             return Properties.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
         }
-        public PropertyInfo Key { get { return GetProperty(KeyName); } }
+        public PersistentPropertyInfo Key { get { return GetProperty(KeyName); } }
     }
 }
 
@@ -111,9 +131,9 @@ namespace VALRELIO.Runtime.Metadata.Engine
         public T TryGetObject<T>(string fullName) where T : class { return TryGetObject(fullName) as T; }
         public IEnumerable<IRootMetadataObject> Objects { get { return objects.Values; } }
 
-        public EntityInfo GetEntity(string fullName)
+        public PersistentEntityInfo GetEntity(string fullName)
         {
-            EntityInfo result = TryGetObject(fullName) as EntityInfo;
+            PersistentEntityInfo result = TryGetObject(fullName) as PersistentEntityInfo;
             if (result == null) throw new InvalidOperationException("no metadata for entity " + fullName);
             return result;
         }
@@ -144,16 +164,16 @@ namespace VALRELIO.Runtime.Metadata.Engine
             }
             foreach (XElement e in root.Elements("Entity"))
             {
-                EntityInfo info = new EntityInfo();
+                PersistentEntityInfo info = new PersistentEntityInfo();
                 info.Read(e);
-                info.Table = (string)e.Attribute("table");
+                info.TableName = (string)e.Attribute("table");
                 info.KeyName = (string)e.Attribute("key") ?? "ID";
                 foreach (XElement p in e.Elements("Property"))
                 {
-                    PropertyInfo prop = new PropertyInfo();
+                    PersistentPropertyInfo prop = new PersistentPropertyInfo();
                     prop.Read(p);
                     prop.DataType = (string)p.Attribute("type") ?? "String";
-                    prop.Column = (string)p.Attribute("column");
+                    prop.ColumnName = (string)p.Attribute("column");
                     prop.Link = (string)p.Attribute("link");
                     prop.LinkProperty = (string)p.Attribute("by");
                     info.Properties.Add(prop);

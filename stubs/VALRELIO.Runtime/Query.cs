@@ -55,13 +55,13 @@ namespace VALRELIO.Runtime.Biz.Query
             return group;
         }
 
-        internal virtual string ToSql(EntityInfo entity, SqlParameters parameters)
+        internal virtual string ToSql(PersistentEntityInfo entity, SqlParameters parameters)
         {
             if (Op == FilterOperator.Sql) return "(" + Value + ")";
-            PropertyInfo property = entity.GetProperty(PropertyName);
-            if (property == null || property.Column == null)
+            PersistentPropertyInfo property = entity.GetProperty(PropertyName);
+            if (property == null || property.ColumnName == null)
                 throw new ArgumentException(string.Format("{0} has no property {1}", entity.Name, PropertyName));
-            string column = "\"" + property.Column + "\"";
+            string column = "\"" + property.ColumnName + "\"";
             if (CultureKey != null && property.DataType == "Multilingual")
                 column = "json_extract(" + column + ", '$.\"" + CultureKey.Replace("'", "") + "\"')";
             object value = EntityStore.ToDb(property, Value);
@@ -86,7 +86,7 @@ namespace VALRELIO.Runtime.Biz.Query
         public IList<Filter> Filters { get { return filters; } }
         public void AddFilter(Filter filter) { if (filter != null) filters.Add(filter); }
 
-        internal override string ToSql(EntityInfo entity, SqlParameters parameters)
+        internal override string ToSql(PersistentEntityInfo entity, SqlParameters parameters)
         {
             if (filters.Count == 0) return "1=1";
             return "(" + string.Join(Type == GroupFilterType.And ? " AND " : " OR ", filters.Select(f => f.ToSql(entity, parameters))) + ")";
@@ -102,18 +102,18 @@ namespace VALRELIO.Runtime.Biz.Query
         public void AddSortsAsc(string property) { sorts.Add(new KeyValuePair<string, bool>(property, true)); }
         public void AddSortsDesc(string property) { sorts.Add(new KeyValuePair<string, bool>(property, false)); }
 
-        internal string Where(EntityInfo entity, SqlParameters parameters)
+        internal string Where(PersistentEntityInfo entity, SqlParameters parameters)
         {
             return Filter == null ? "" : " WHERE " + Filter.ToSql(entity, parameters);
         }
-        internal string OrderBy(EntityInfo entity)
+        internal string OrderBy(PersistentEntityInfo entity)
         {
             if (sorts.Count == 0) return "";
             return " ORDER BY " + string.Join(", ", sorts.Select(s =>
             {
-                PropertyInfo p = entity.GetProperty(s.Key);
-                if (p == null || p.Column == null) throw new ArgumentException(string.Format("{0} has no property {1}", entity.Name, s.Key));
-                return "\"" + p.Column + "\"" + (s.Value ? " ASC" : " DESC");
+                PersistentPropertyInfo p = entity.GetProperty(s.Key);
+                if (p == null || p.ColumnName == null) throw new ArgumentException(string.Format("{0} has no property {1}", entity.Name, s.Key));
+                return "\"" + p.ColumnName + "\"" + (s.Value ? " ASC" : " DESC");
             }));
         }
     }

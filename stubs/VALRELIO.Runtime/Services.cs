@@ -190,7 +190,7 @@ namespace VALRELIO.Runtime.Biz.Service
         protected BaseEntityService() : this(TypeRegistry.NameOf(typeof(T))) { }
 
         public string DataSourceName { get { return RuntimeHost.DataSourceName; } }
-        protected EntityInfo Info { get { return MetadataHelper.Current.GetEntity(entityName); } }
+        protected PersistentEntityInfo Info { get { return MetadataHelper.Current.GetEntity(entityName); } }
 
         public virtual T GetEntity(K key) { return (T)EntityStore.Load(entityName, key); }
         public virtual IList<T> GetEntityList(Criteria criteria) { return EntityStore.Select<T>(Info, criteria, 0, 0); }
@@ -258,17 +258,17 @@ namespace VALRELIO.Runtime.Biz.Service
 
         public static SimpleEntity Load(string entityName, object key)
         {
-            EntityInfo info = MetadataHelper.Current.GetEntity(entityName);
+            PersistentEntityInfo info = MetadataHelper.Current.GetEntity(entityName);
             SqlParameters parameters = new SqlParameters();
-            string sql = "SELECT * FROM " + info.Table + " WHERE \"" + info.Key.Column + "\" = " + parameters.Param(ToDb(info.Key, key));
+            string sql = "SELECT * FROM " + info.TableName + " WHERE \"" + info.Key.ColumnName + "\" = " + parameters.Param(ToDb(info.Key, key));
             DataTable table = Database.Select(sql, parameters);
             return table.Rows.Count == 0 ? null : FromRow(info, ClrType(entityName), table.Rows[0]);
         }
 
         internal static IList<T> LoadChildren<T>(SimpleEntity parent, string listProperty) where T : SimpleEntity
         {
-            EntityInfo parentInfo = MetadataHelper.Current.GetEntity(parent.GetTypeName());
-            PropertyInfo list = parentInfo.GetProperty(listProperty);
+            PersistentEntityInfo parentInfo = MetadataHelper.Current.GetEntity(parent.GetTypeName());
+            PersistentPropertyInfo list = parentInfo.GetProperty(listProperty);
             object key = parent.Get(parentInfo.KeyName);
             if (list == null || key == null) return new List<T>();
             Criteria criteria = new Criteria();
@@ -276,61 +276,61 @@ namespace VALRELIO.Runtime.Biz.Service
             return Select<T>(MetadataHelper.Current.GetEntity(list.Link), criteria, 0, 0);
         }
 
-        internal static List<T> Select<T>(EntityInfo info, Criteria criteria, int pageSize, int pageIndex) where T : SimpleEntity
+        internal static List<T> Select<T>(PersistentEntityInfo info, Criteria criteria, int pageSize, int pageIndex) where T : SimpleEntity
         {
             SqlParameters parameters = new SqlParameters();
-            string sql = "SELECT * FROM " + info.Table;
+            string sql = "SELECT * FROM " + info.TableName;
             if (criteria != null) sql += criteria.Where(info, parameters) + criteria.OrderBy(info);
             if (pageSize > 0) sql += " LIMIT " + pageSize + " OFFSET " + (Math.Max(pageIndex, 0) * pageSize);
             Type type = typeof(T).IsAbstract ? ClrType(info.Name) : typeof(T);
             return Database.Select(sql, parameters).Rows.Cast<DataRow>().Select(r => (T)FromRow(info, type, r)).ToList();
         }
 
-        internal static int Count(EntityInfo info, Criteria criteria)
+        internal static int Count(PersistentEntityInfo info, Criteria criteria)
         {
             SqlParameters parameters = new SqlParameters();
-            string sql = "SELECT COUNT(*) FROM " + info.Table + (criteria == null ? "" : criteria.Where(info, parameters));
+            string sql = "SELECT COUNT(*) FROM " + info.TableName + (criteria == null ? "" : criteria.Where(info, parameters));
             return Convert.ToInt32(Database.Scalar(sql, parameters));
         }
 
-        internal static void Insert(EntityInfo info, SimpleEntity entity)
+        internal static void Insert(PersistentEntityInfo info, SimpleEntity entity)
         {
             SqlParameters parameters = new SqlParameters();
             List<string> columns = new List<string>(), values = new List<string>();
-            foreach (PropertyInfo p in Columns(info))
+            foreach (PersistentPropertyInfo p in Columns(info))
             {
                 object value = ToDb(p, entity.Values.ContainsKey(p.Name) ? entity.Get(p.Name) : null);
                 if (p == info.Key && (value == null || Equals(value, 0L))) continue;
-                columns.Add("\"" + p.Column + "\"");
+                columns.Add("\"" + p.ColumnName + "\"");
                 values.Add(parameters.Param(value));
             }
             using (var connection = Database.Connect())
             {
-                Database.Execute(connection, "INSERT INTO " + info.Table + " (" + string.Join(", ", columns) + ") VALUES (" + string.Join(", ", values) + ")", parameters);
-                if (!columns.Contains("\"" + info.Key.Column + "\""))
+                Database.Execute(connection, "INSERT INTO " + info.TableName + " (" + string.Join(", ", columns) + ") VALUES (" + string.Join(", ", values) + ")", parameters);
+                if (!columns.Contains("\"" + info.Key.ColumnName + "\""))
                     using (var command = Database.Command(connection, "SELECT last_insert_rowid()", null))
                         entity.Set(info.KeyName, Convert.ToInt64(command.ExecuteScalar()));
             }
         }
 
-        internal static void Update(EntityInfo info, SimpleEntity entity)
+        internal static void Update(PersistentEntityInfo info, SimpleEntity entity)
         {
             SqlParameters parameters = new SqlParameters();
             List<string> sets = new List<string>();
-            foreach (PropertyInfo p in Columns(info).Where(p => p != info.Key && entity.Values.ContainsKey(p.Name)))
-                sets.Add("\"" + p.Column + "\" = " + parameters.Param(ToDb(p, entity.Get(p.Name))));
+            foreach (PersistentPropertyInfo p in Columns(info).Where(p => p != info.Key && entity.Values.ContainsKey(p.Name)))
+                sets.Add("\"" + p.ColumnName + "\" = " + parameters.Param(ToDb(p, entity.Get(p.Name))));
             if (sets.Count == 0) return;
-            string sql = "UPDATE " + info.Table + " SET " + string.Join(", ", sets) + " WHERE \"" + info.Key.Column + "\" = " + parameters.Param(ToDb(info.Key, entity.Get(info.KeyName)));
+            string sql = "UPDATE " + info.TableName + " SET " + string.Join(", ", sets) + " WHERE \"" + info.Key.ColumnName + "\" = " + parameters.Param(ToDb(info.Key, entity.Get(info.KeyName)));
             Database.Execute(sql, parameters);
         }
 
-        internal static void Delete(EntityInfo info, object key)
+        internal static void Delete(PersistentEntityInfo info, object key)
         {
             SqlParameters parameters = new SqlParameters();
-            Database.Execute("DELETE FROM " + info.Table + " WHERE \"" + info.Key.Column + "\" = " + parameters.Param(ToDb(info.Key, key)), parameters);
+            Database.Execute("DELETE FROM " + info.TableName + " WHERE \"" + info.Key.ColumnName + "\" = " + parameters.Param(ToDb(info.Key, key)), parameters);
         }
 
-        private static IEnumerable<PropertyInfo> Columns(EntityInfo info) { return info.Properties.Where(p => p.Column != null); }
+        private static IEnumerable<PersistentPropertyInfo> Columns(PersistentEntityInfo info) { return info.Properties.Where(p => p.ColumnName != null); }
 
         internal static Type ClrType(string entityName)
         {
@@ -339,16 +339,16 @@ namespace VALRELIO.Runtime.Biz.Service
             return type;
         }
 
-        private static SimpleEntity FromRow(EntityInfo info, Type type, DataRow row)
+        private static SimpleEntity FromRow(PersistentEntityInfo info, Type type, DataRow row)
         {
             SimpleEntity entity = (SimpleEntity)Activator.CreateInstance(type, true);
-            foreach (PropertyInfo p in Columns(info))
-                if (row.Table.Columns.Contains(p.Column)) entity.Values[p.Name] = FromDb(p, row[p.Column]);
+            foreach (PersistentPropertyInfo p in Columns(info))
+                if (row.Table.Columns.Contains(p.ColumnName)) entity.Values[p.Name] = FromDb(p, row[p.ColumnName]);
             return entity;
         }
 
         /// <summary>The value as stored: enums by value, entities by key, dates as text, multilingual text as JSON.</summary>
-        public static object ToDb(PropertyInfo property, object value)
+        public static object ToDb(PersistentPropertyInfo property, object value)
         {
             if (value == null || value is DBNull) return null;
             if (value is VALRELIOEnum) return ((VALRELIOEnum)value).Value;
@@ -370,7 +370,7 @@ namespace VALRELIO.Runtime.Biz.Service
             return value;
         }
 
-        private static object FromDb(PropertyInfo p, object value)
+        private static object FromDb(PersistentPropertyInfo p, object value)
         {
             if (value == null || value is DBNull) return p.DataType == "Multilingual" ? new MultilingualString() : null;
             switch (p.DataType)
