@@ -5,7 +5,7 @@ using VALRELIO.Runtime.DataService;
 using VALRELIO.Runtime.Biz;
 using VALRELIO.Runtime.Biz.Service;
 
-using VALRELIO.Workflow.Biz.Orgs.JsonDataType.TreeObject;
+using static VALRELIO.Workflow.Biz.Orgs.JsonDataType.TreeObject;
 
 using VALRELIO.Workflow.Common;
 using VALRELIO.Workflow.Orgs;
