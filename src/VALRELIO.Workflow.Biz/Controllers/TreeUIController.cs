@@ -78,7 +78,7 @@ namespace VALRELIO.Workflow.Orgs.Controllers
                         OrgObject RES = ExactMatchOrg(filterList[i].Trim(), findOrgList);
                         ResList.Insert(count++, RES);
                         if (!Args.isSingle)
-                            ResList.CopyTo(findOrgList, 0);
+                            findOrgList = ResList.ToArray();
                     }
                 }
             }
