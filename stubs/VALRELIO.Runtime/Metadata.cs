@@ -11,6 +11,10 @@ using VALRELIO.Runtime.Metadata.Engine;
 using VALRELIO.Runtime.Metadata.Model;
 using VALRELIO.Runtime.Metadata.Model.Entity;
 using VALRELIO.Runtime.Metadata.Model.Enums;
+using VALRELIO.Runtime.Metadata.Model.Event;
+using VALRELIO.Runtime.Metadata.Model.Service;
+using VALRELIO.Runtime.Metadata.Model.UI;
+using VALRELIO.Runtime.Metadata.Model.BizForm;
 
 namespace VALRELIO.Runtime.Metadata.Model
 {
@@ -64,6 +68,7 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
     public interface IPropertyInfo : IRootMetadataObject
     {
         string Name { get; }
+        string DataType { get; }
     }
 
     public interface IPersistentPropertyInfo : IPropertyInfo
@@ -73,6 +78,10 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
 
     public interface IEntityInfo : IRootMetadataObject
     {
+        EntityKeyInfo EntityKey { get; }
+        IPropertyInfo[] GetAllProperties();
+        IEventInfo[] GetAllEvents();
+        IOperationInfo[] GetAllOperations();
     }
 
     public interface IPersistentEntityInfo : IEntityInfo
@@ -99,7 +108,13 @@ namespace VALRELIO.Runtime.Metadata.Model.Entity
         public string TableName { get; set; }
         public string KeyName { get; set; }
         public IList<PersistentPropertyInfo> Properties { get; } = new List<PersistentPropertyInfo>();
+        public IList<EventInfo> Events { get; } = new List<EventInfo>();
+        public IList<OperationInfo> Operations { get; } = new List<OperationInfo>();
         public override string ObjectType { get { return "Entity"; } }
+        public EntityKeyInfo EntityKey { get { return new EntityKeyInfo { PropertyName = KeyName }; } }
+        public IPropertyInfo[] GetAllProperties() { return Properties.ToArray<IPropertyInfo>(); }
+        public IEventInfo[] GetAllEvents() { return Events.ToArray<IEventInfo>(); }
+        public IOperationInfo[] GetAllOperations() { return Operations.ToArray<IOperationInfo>(); }
 
         public PersistentPropertyInfo GetProperty(string name)
         {
@@ -113,9 +128,13 @@ namespace VALRELIO.Runtime.Metadata.Engine
 {
     public interface IMetadataEngine
     {
-        object TryGetObject(string fullName);
+        IRootMetadataObject TryGetObject(string fullName);
         T TryGetObject<T>(string fullName) where T : class;
+        void VisitObjects(VisitObjectHandler visitor, RootObjectType type);
     }
+
+    /// <summary>Called for each object visited; setting cancel stops the visit.</summary>
+    public delegate void VisitObjectHandler(IRootMetadataObject rootObject, ref bool cancel);
 
     /// <summary>The metadata read from the metadata files, by full name.</summary>
     public class MetadataEngine : IMetadataEngine
@@ -123,13 +142,24 @@ namespace VALRELIO.Runtime.Metadata.Engine
         private readonly Dictionary<string, IRootMetadataObject> objects = new Dictionary<string, IRootMetadataObject>();
         public static readonly List<string> Folders = new List<string>();
 
-        public object TryGetObject(string fullName)
+        public IRootMetadataObject TryGetObject(string fullName)
         {
             IRootMetadataObject result;
             return fullName != null && objects.TryGetValue(fullName, out result) ? result : null;
         }
         public T TryGetObject<T>(string fullName) where T : class { return TryGetObject(fullName) as T; }
         public IEnumerable<IRootMetadataObject> Objects { get { return objects.Values; } }
+
+        /// <summary>Visits the entities (LocalEntity) or the pages (Page), in the order they were read.</summary>
+        public void VisitObjects(VisitObjectHandler visitor, RootObjectType type)
+        {
+            bool cancel = false;
+            foreach (IRootMetadataObject o in objects.Values)
+            {
+                if ((type == RootObjectType.LocalEntity && o is IEntityInfo) || (type == RootObjectType.Page && o is IPageInfo)) visitor(o, ref cancel);
+                if (cancel) break;
+            }
+        }
 
         public PersistentEntityInfo GetEntity(string fullName)
         {
@@ -170,15 +200,30 @@ namespace VALRELIO.Runtime.Metadata.Engine
                 info.KeyName = (string)e.Attribute("key") ?? "ID";
                 foreach (XElement p in e.Elements("Property"))
                 {
-                    PersistentPropertyInfo prop = new PersistentPropertyInfo();
+                    string type = (string)p.Attribute("type") ?? "String";
+                    PersistentPropertyInfo prop = type == "Entity" || type == "List" ? new LinkPropertyInfo(this, info) : new PersistentPropertyInfo();
                     prop.Read(p);
-                    prop.DataType = (string)p.Attribute("type") ?? "String";
+                    prop.DataType = type;
                     prop.ColumnName = (string)p.Attribute("column");
                     prop.Link = (string)p.Attribute("link");
                     prop.LinkProperty = (string)p.Attribute("by");
                     info.Properties.Add(prop);
                 }
+                foreach (XElement v in e.Elements("Event"))
+                    info.Events.Add(new EventInfo(v));
+                foreach (XElement o in e.Elements("Operation"))
+                    info.Operations.Add(new OperationInfo(o));
                 objects[info.Name] = info;
+            }
+            foreach (XElement e in root.Elements("Page"))
+            {
+                PageInfo page = new PageInfo(e);
+                objects[page.Name] = page;
+            }
+            foreach (XElement e in root.Elements("BizForm"))
+            {
+                BizFormInfo form = new BizFormInfo(this, e);
+                objects[form.Name] = form;
             }
         }
     }

@@ -25,7 +25,7 @@ using CommonServiceFactory = VALRELIO.Services.Common.Services.ServiceFactory;
 using VALRELIO.Runtime.Core.Loaders;
 #region GTP专用引用。
 //VALRELIO_ETP专用引用
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
 using VALRELIO.Workflow.Processes.Services;
 ///GTP引用
 using VALRELIO.Styles.UI.StyleSystems;

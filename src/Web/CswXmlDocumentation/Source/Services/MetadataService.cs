@@ -12,7 +12,7 @@ using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Core.Loaders;
 using VALRELIO.Runtime.Metadata.Model.UI;
 using VALRELIO.Runtime.Metadata.Model.BizComponent;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
 using System.Reflection;
 namespace VALRELIO.Workflow.Processes.Services
 {

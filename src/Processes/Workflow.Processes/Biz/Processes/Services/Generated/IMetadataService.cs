@@ -7,7 +7,7 @@ using VALRELIO.Runtime.EntityService;
 
 using VALRELIO.Runtime.Common.DataAccess;
 
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
 using VALRELIO.Workflow.Common;
 using VALRELIO.Workflow.Processes.ProcessDef;
 using VALRELIO.Workflow.Processes.Entities;
