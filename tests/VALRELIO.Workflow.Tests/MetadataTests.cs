@@ -41,14 +41,14 @@ namespace VALRELIO.Workflow.Tests
         }
 
         [Fact]
-        public void D1_GetAllEntitysList_keyword_must_be_in_name_and_alias_and_a_page_past_the_end_gives_the_last()
+        public void D1_GetAllEntitysList_keyword_in_name_or_alias_and_a_page_past_the_end_gives_the_last()
         {
             var names = new List<string> { "VALRELIO.Workflow.Processes.Template", "VALRELIO.Workflow.Processes.TemplateQuery", Leave };
             var pager = controller.GetAllEntitysList(new MetadataObject.GetAllEntitysListArgs { arrEntityName = names, PagerSearch = Page(5, 1, "Template") });
             Assert.Equal(new[] { 2, 2, 1 }, new[] { pager.PagerResult.TotalCount, pager.PagerResult.PageCount, pager.PagerResult.PageIndex });
             Assert.Equal("VALRELIO.Workflow.Processes.TemplateQuery", pager.ListSimpleEntity.Single().Name);
-            pager = controller.GetAllEntitysList(new MetadataObject.GetAllEntitysListArgs { arrEntityName = names, PagerSearch = Page(0, 10, "Leave") });
-            Assert.Empty(pager.ListSimpleEntity);
+            pager = controller.GetAllEntitysList(new MetadataObject.GetAllEntitysListArgs { arrEntityName = names, PagerSearch = Page(0, 10, "请假") });
+            Assert.Equal(new[] { Leave }, pager.ListSimpleEntity.Select(e => e.Name));
         }
 
         [Fact]

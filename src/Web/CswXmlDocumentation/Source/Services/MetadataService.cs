@@ -141,7 +141,7 @@ namespace VALRELIO.Workflow.Processes.Services
                     {
                         if (!string.IsNullOrEmpty(Args.PagerSearch.searchKeyWord))
                         {
-                            if (!rootObject.FullName.Contains(Args.PagerSearch.searchKeyWord) || !rootObject.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture).Contains(Args.PagerSearch.searchKeyWord))
+                            if (!rootObject.FullName.Contains(Args.PagerSearch.searchKeyWord) && !rootObject.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture).Contains(Args.PagerSearch.searchKeyWord))
                             {
                                 bIsAdd = false;
                             }
@@ -508,7 +508,7 @@ namespace VALRELIO.Workflow.Processes.Services
                     {
                         if (!string.IsNullOrEmpty(Args.PagerSearch.searchKeyWord))
                         {
-                            if (!rootObject.FullName.Contains(Args.PagerSearch.searchKeyWord) || !rootObject.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture).Contains(Args.PagerSearch.searchKeyWord))
+                            if (!rootObject.FullName.Contains(Args.PagerSearch.searchKeyWord) && !rootObject.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture).Contains(Args.PagerSearch.searchKeyWord))
                             {
                                 bIsAdd = false;
                             }
