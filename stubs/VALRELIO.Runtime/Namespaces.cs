@@ -46,6 +46,7 @@ namespace VALRELIO.Runtime.DataService.Sql.Execute { internal static class Names
 namespace VALRELIO.Runtime.Exceptions { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Metadata { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Metadata.Biz { internal static class NamespaceMarker { } }
+namespace VALRELIO.Runtime.Metadata.Biz.Query { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Metadata.Control { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Metadata.Core { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Metadata.Layout { internal static class NamespaceMarker { } }

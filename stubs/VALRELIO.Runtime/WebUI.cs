@@ -27,6 +27,13 @@ namespace VALRELIO.Runtime.WebUI.Controllers
         /// <summary>The page's data items: item name -> entity metadata name.</summary>
         protected virtual Dictionary<string, string> DataItems { get { return new Dictionary<string, string>(); } }
     }
+
+    /// <summary>A file answered to the browser: its bytes and MIME type (written as JSON, the bytes in base64).</summary>
+    public class VALRELIOHttpFile
+    {
+        public byte[] Content { get; set; }
+        public string MimeType { get; set; }
+    }
 }
 
 namespace VALRELIO.Runtime.UI.ExtJS

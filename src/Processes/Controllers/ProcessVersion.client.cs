@@ -4,7 +4,7 @@ using VALRELIO.Runtime.WebUI.Controllers;
 using VALRELIO.Runtime.WebUI.Direct;
 using VALRELIO.Runtime.Core.Loaders;
 
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject;
 using VALRELIO.Workflow.Processes.Services;
 using VALRELIO.Runtime.UI.ExtJS;
 

@@ -25,10 +25,10 @@ using VALRELIO.Workflow.Processes.Entities;
 using VALRELIO.Workflow.Tasks;
 using VALRELIO.Workflow.Tasks.Entities;
 using VALRELIO.Workflow.Tasks.Services;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessOrgObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessOrgObject;
 
 using VALRELIO.Services.Common.Entities;
 using VALRELIO.Services.Common.Services;
@@ -252,7 +252,7 @@ namespace VALRELIO.Workflow.Processes.Services
 
 			if (version.ProcessVer <= 0)
 			{
-				process = processService.GetProcessByCode(new GetProcessByCodeArgs() { processID = Args.processId });
+				process = processService.GetProcessByCode(new GetProcessByCodeArgs() { processID = process.ID });
 				int maxVer = 0;
 				for (int i = 0; i < process.ProcessVer.Count; i++)
 				{

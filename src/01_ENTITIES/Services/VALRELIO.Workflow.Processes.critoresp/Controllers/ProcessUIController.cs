@@ -27,8 +27,8 @@ using CommonServiceFactory = VALRELIO.Services.Common.Services.ServiceFactory;
 using VALRELIO.Runtime.Core.Loaders;
 #region GTP专用引用。
 //VALRELIO_ETP专用引用
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
 using VALRELIO.Workflow.Processes.Services;
 using VALRELIO.Workflow.Processes.Entities;
 ///GTP引用

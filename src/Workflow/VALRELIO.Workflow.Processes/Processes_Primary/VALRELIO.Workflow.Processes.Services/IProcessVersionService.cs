@@ -3,9 +3,9 @@ using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Core.Loaders;
 using VALRELIO.Runtime.Metadata.Common;
 using VALRELIO.Workflow.Processes.Entities;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
 using VALRELIO.Runtime.WebUI.Controllers;
 
 namespace VALRELIO.Workflow.Processes.Services

@@ -6,7 +6,7 @@ using VALRELIO.Runtime.Biz;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.EntityService;
 
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessOrgObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessOrgObject;
 using VALRELIO.Workflow.Common;
 using VALRELIO.Workflow.Processes.Entities;
 

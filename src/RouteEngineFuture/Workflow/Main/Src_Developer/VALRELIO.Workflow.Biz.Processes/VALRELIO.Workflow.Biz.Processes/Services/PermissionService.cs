@@ -10,7 +10,7 @@ using VALRELIO.Runtime.Metadata.MetaTypes;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Runtime.Metadata.MetaObjects;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessOrgObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessOrgObject;
 using VALRELIO.Workflow.Processes.Entities;
 
 namespace VALRELIO.Workflow.Processes.Services

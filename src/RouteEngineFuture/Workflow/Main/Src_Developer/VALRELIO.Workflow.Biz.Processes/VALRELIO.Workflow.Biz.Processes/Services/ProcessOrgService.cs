@@ -12,7 +12,7 @@ using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Runtime.Metadata.MetaObjects;
 using VALRELIO.Workflow.Biz;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessOrgObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessOrgObject;
 using VALRELIO.Workflow.Processes.Entities;
 
 namespace VALRELIO.Workflow.Processes.Services

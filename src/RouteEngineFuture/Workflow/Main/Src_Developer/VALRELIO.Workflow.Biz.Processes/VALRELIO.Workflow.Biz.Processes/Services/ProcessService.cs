@@ -10,8 +10,8 @@ using VALRELIO.Runtime.Metadata.MetaTypes;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Runtime.Metadata.MetaObjects;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
-using VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject;
+using static VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject;
 
 using VALRELIO.Workflow.Processes.Entities;
 

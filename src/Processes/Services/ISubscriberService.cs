@@ -1,0 +1,13 @@
+using System;
+using VALRELIO.Runtime.Biz.Service;
+using VALRELIO.Runtime.Core.Loaders;
+
+namespace VALRELIO.Workflow.Processes.Services
+{
+    [Version("1.0.0.0")]
+    [Business("VALRELIO.Workflow.Processes.Subscriber", MetadataRuntimeType.Metadata)]
+    [Generated]
+    public interface ISubscriberService : IBaseEntityService<System.Int64, VALRELIO.Workflow.Processes.Entities.Subscriber>
+    {
+    }
+}
