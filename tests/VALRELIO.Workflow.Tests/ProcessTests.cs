@@ -55,6 +55,7 @@ namespace VALRELIO.Workflow.Tests
             Assert.Equal(2, second.ProcessVer);
             Assert.Equal(second.VersionID, SaveDesign(first.ProcessID, second.VersionID, first.ProcessCode, 2, "改名").VersionID);
             Assert.Equal(2L, Sql("SELECT COUNT(*) FROM T_WF_PROCESS_VERSION"));
+            Assert.Equal("改名", processes.GetProcessNameById(new ProcessObject.GetProcessNameByIdArgs { ProcessID = first.ProcessID }));
             Assert.Equal("ORG.HR/u1.S", Sql("SELECT F_CREATOR_FULL_ID FROM T_WF_PROCESS WHERE F_ID = " + first.ProcessID));
         }
 
@@ -195,6 +196,17 @@ namespace VALRELIO.Workflow.Tests
             Assert.Equal(1L, Sql("SELECT COUNT(*) FROM T_WF_PROCESS WHERE F_KIND = 'C'"));
             processes.DeleteProcessByKind(new ProcessObject.DeleteProcessByKindArgs { ModuleFullCode = "HR", Kind = "C" });
             Assert.Equal("B", Sql("SELECT F_KIND FROM T_WF_PROCESS"));
+        }
+
+        [Fact]
+        public void P8_a_new_process_after_DeleteProcessByKind_does_not_take_over_the_deleted_ones_versions()
+        {
+            var deleted = SaveDesign(kind: "A");
+            SaveDesign(deleted.ProcessID, code: deleted.ProcessCode, kind: "A");
+            processes.DeleteProcessByKind(new ProcessObject.DeleteProcessByKindArgs { ModuleFullCode = "HR", Kind = "A" });
+            var saved = SaveDesign();
+            Assert.NotEqual(deleted.ProcessID, saved.ProcessID);
+            Assert.Equal(1, saved.ProcessVer);
         }
 
         [Fact]
