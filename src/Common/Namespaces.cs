@@ -4,3 +4,4 @@ namespace VALRELIO.Workflow.Biz.WorkflowEngines { }
 namespace VALRELIO.Workflow.Processes.BusinessRules { }
 namespace VALRELIO.Workflow.Processes.Resources { }
 namespace VALRELIO.Workflow.Processes.ProcessDef { }
+namespace VALRELIO.Workflow.Common.Services { }
