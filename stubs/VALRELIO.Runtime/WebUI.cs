@@ -87,7 +87,7 @@ namespace VALRELIO.Runtime.WebUI.Direct
                 object[] args = target.GetParameters().Select((p, i) => i < data.Count && data[i].Type != JTokenType.Null
                     ? data[i].ToObject(p.ParameterType, serializer) : (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null)).ToArray();
                 object result = target.Invoke(Activator.CreateInstance(type, true), args);
-                answer["result"] = result == null ? JValue.CreateNull() : JToken.FromObject(result, serializer);
+                answer["result"] = new JRaw(JsonConvert.SerializeObject(result, Settings));
             }
             catch (Exception e)
             {
