@@ -98,9 +98,9 @@ namespace VALRELIO.Runtime.Biz.Query
         private readonly List<KeyValuePair<string, bool>> sorts = new List<KeyValuePair<string, bool>>();
 
         public Filter Filter { get; private set; }
-        public void SetFilter(Filter filter) { Filter = filter; }
+        public Criteria SetFilter(Filter filter) { Filter = filter; return this; }
         public void AddSortsAsc(string property) { sorts.Add(new KeyValuePair<string, bool>(property, true)); }
-        public void AddSortsDesc(string property) { sorts.Add(new KeyValuePair<string, bool>(property, false)); }
+        public Criteria AddSortsDesc(string property) { sorts.Add(new KeyValuePair<string, bool>(property, false)); return this; }
 
         internal string Where(PersistentEntityInfo entity, SqlParameters parameters)
         {

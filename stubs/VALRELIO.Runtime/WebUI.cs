@@ -20,9 +20,11 @@ namespace VALRELIO.Runtime.WebUI.Controllers
     {
         IList Data { get; }
         int Total { get; }
+        /// <summary>The rows of the page (the same as Data).</summary>
+        IList Entities { get; }
     }
 
-    public abstract class PageUIController
+    public abstract partial class PageUIController
     {
         /// <summary>The page's data items: item name -> entity metadata name.</summary>
         protected virtual Dictionary<string, string> DataItems { get { return new Dictionary<string, string>(); } }
@@ -39,6 +41,8 @@ namespace VALRELIO.Runtime.UI.ExtJS
         public ExtJsPager(IList data, int total) { Data = data; Total = total; }
         public IList Data { get; private set; }
         public int Total { get; private set; }
+        [JsonIgnore]
+        public IList Entities { get { return Data; } }
     }
 }
 
