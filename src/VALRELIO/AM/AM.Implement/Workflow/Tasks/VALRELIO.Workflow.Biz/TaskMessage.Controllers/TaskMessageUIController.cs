@@ -633,10 +633,10 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             List<TaskPortalQuery> result_temp = new List<TaskPortalQuery>();
 
             StringBuilder sbQuery = new StringBuilder();
-            getSelectSQL(sbQuery, topCount);
+            getSelectSQL(sbQuery, 0);
             sbQuery.Append(" And ");
             getQuerySQL(sTaskType, sUserData, sbQuery);
-            sbQuery.Append(" Order By F_START_TIME  Desc");
+            sbQuery.Append(" Order By F_START_TIME  Desc" + (topCount > 0 ? " LIMIT " + topCount : ""));
 
             DataSet ds = GSqlDataAccess.SelectDataSet("valrelio_workflow", sbQuery.ToString());
             if (ds != null && ds.Tables.Count > 0)
