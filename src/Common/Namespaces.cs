@@ -3,3 +3,4 @@ namespace VALRELIO.Workflow.Tasks { }
 namespace VALRELIO.Workflow.Biz.WorkflowEngines { }
 namespace VALRELIO.Workflow.Processes.BusinessRules { }
 namespace VALRELIO.Workflow.Processes.Resources { }
+namespace VALRELIO.Workflow.Biz.TaskMessage.Controllers.Utility { }

@@ -1,4 +1,6 @@
 using System;
+using VALRELIO.Workflow.TaskRepositoryEngines;
+using VALRELIO.Workflow.TaskRepositoryEngines.Service;
 
 namespace VALRELIO.Workflow.WorkflowEngines.Service
 {
@@ -23,12 +25,39 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
     /// </summary>
     public interface IWorkflowService
     {
+        IProcessEngineService GetProcessService();
+
+        ITaskEngineService GetTaskService();
+
+        ITaskRepositoryService GetTaskRepositoryService();
+
         IProcessRepositoryService GetProcessRepositoryService();
     }
 
     internal class WorkflowService : IWorkflowService
     {
         private readonly IProcessRepositoryService processRepositoryService = new ProcessRepositoryService();
+
+        private readonly IProcessEngineService processService = new ProcessEngineService();
+
+        private readonly ITaskEngineService taskService = new TaskEngineService();
+
+        private readonly ITaskRepositoryService taskRepositoryService = new TaskRepositoryEngine();
+
+        public IProcessEngineService GetProcessService()
+        {
+            return processService;
+        }
+
+        public ITaskEngineService GetTaskService()
+        {
+            return taskService;
+        }
+
+        public ITaskRepositoryService GetTaskRepositoryService()
+        {
+            return taskRepositoryService;
+        }
 
         public IProcessRepositoryService GetProcessRepositoryService()
         {

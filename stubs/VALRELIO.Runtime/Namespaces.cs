@@ -22,6 +22,7 @@ namespace VALRELIO.Runtime.Core.Data.Expression { internal static class Namespac
 namespace VALRELIO.Runtime.Core.Exceptions { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Core.Json { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Core.Lib { internal static class NamespaceMarker { } }
+namespace VALRELIO.Runtime.Core.StringResource { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Core.Validation { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.Data { internal static class NamespaceMarker { } }
 namespace VALRELIO.Runtime.DataContract { internal static class NamespaceMarker { } }

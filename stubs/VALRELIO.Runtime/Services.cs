@@ -427,6 +427,13 @@ namespace VALRELIO.Runtime.DataService
         }
 
         public static int ExecuteNonQuery(string dataAccessName, string sql) { return Database.Execute(sql); }
+
+        private SqliteConnection connection;
+
+        /// <summary>Opens a connection that this data access's statements use until CloseDatabase.</summary>
+        public void OpenDatabase() { if (connection == null) connection = Database.Connect(); }
+        public int ExecuteNonQuery(string sql) { return connection != null ? Database.Execute(connection, sql) : Database.Execute(sql); }
+        public void CloseDatabase() { if (connection != null) { connection.Dispose(); connection = null; } }
     }
 
     public static class GSqlDataAccessFactory

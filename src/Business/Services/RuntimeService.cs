@@ -4,7 +4,7 @@ namespace VALRELIO.Workflow.Processes.Services
     using VALRELIO.Workflow.Tasks;
     using VALRELIO.Workflow.WorkflowEngines.Service;
 
-    [Business("VALRELIO.Workflow.Processes.Runtime", MetadataRuntimeType.SERVICE)]
+    [Business("VALRELIO.Workflow.Processes.Runtime", MetadataRuntimeType.Service)]
     public class RuntimeService : AbstractRuntimeService
     {
         private IWorkflowService _service = WorkflowServiceFactory.GetWorkflowService(false);

@@ -130,7 +130,7 @@ namespace VALRELIO.Workflow.ProcessInstances.Services
                 {
                     searchFilter = GroupFilter.Group(GroupFilterType.And);
                 }
-                searchFilter.AddFilter(Filter.Like(ProcessInstanceQuery.P_Name, Args.PagerSearch.searchKeyWord, VALRELIO.Runtime.Core.SystemInfo.Instance.DefaultCultureKey, MatchMode.AnyWhere));
+                searchFilter.AddFilter(Filter.Like(ProcessInstanceQuery.P_Name, Args.PagerSearch.searchKeyWord, VALRELIO.Runtime.Core.SystemInfo.Instance.DefaultCultureKey, MatchMode.Anywhere));
             }
             if (searchFilter != null)
             {
@@ -170,7 +170,7 @@ namespace VALRELIO.Workflow.ProcessInstances.Services
                 {
                     if (procVerFilter == null)
                     {
-                        procVerFilter = GroupFilter.Group(GroupFilterType.And);
+                        procVerFilter = GroupFilter.Group(GroupFilterType.Or);
                     }
                     string[] verList = Args.sProcessVers.Split(new char[] { ',' });
                     for (int i = 0; i < verList.Length; i++)

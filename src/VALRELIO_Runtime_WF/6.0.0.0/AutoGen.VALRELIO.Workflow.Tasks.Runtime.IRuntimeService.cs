@@ -26,7 +26,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Start(VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task Start(VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 将任务重要性设置为指定值.
@@ -44,7 +44,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Sync | VALRELIO.Runtime.Metadata.Common.TransactionType.Query)]
         [Loaders.GeneratedAttribute()]
-        VALRELIO.Workflow.Tasks.Services.TaskControl AbortQuery(string id, string remark, string result);
+        VALRELIO.Workflow.Tasks.TaskControl AbortQuery(string id, string remark, string result);
         
         /// <summary>
         /// 方法 快捷提交.
@@ -53,7 +53,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Sync | VALRELIO.Runtime.Metadata.Common.TransactionType.Query)]
         [Loaders.GeneratedAttribute()]
-        VALRELIO.Workflow.Tasks.Services.TaskControl SmartAdvanceQuery(string id, string remark, string result);
+        VALRELIO.Workflow.Tasks.TaskControl SmartAdvanceQuery(string id, string remark, string result);
         
         /// <summary>
         /// 方法 快捷提交.
@@ -63,7 +63,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task SmartAdvance(string id, string remark, string result, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task SmartAdvance(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 前进知会.
@@ -72,7 +72,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Sync | VALRELIO.Runtime.Metadata.Common.TransactionType.Query)]
         [Loaders.GeneratedAttribute()]
-        VALRELIO.Workflow.Tasks.Services.TaskControl AdvanceQuery(string id, string remark, string result);
+        VALRELIO.Workflow.Tasks.TaskControl AdvanceQuery(string id, string remark, string result);
         
         /// <summary>
         /// 方法 前进.
@@ -82,7 +82,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Advance(string id, string remark, string result, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task Advance(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 前进 流程版本是uid对应版本,作废
@@ -94,21 +94,21 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task AdvanceByData(string pID, int pVersion, string uID, string data, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task AdvanceByData(string pID, int pVersion, string uID, string data, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 前进 流程版本是业务Code对应版本(为了向前兼容,新类改名为AdvanceByData3)
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task AdvanceByData2(string uID, string entity, string data, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task AdvanceByData2(string uID, string entity, string data, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 前进 流程版本是业务Code对应版本(原AdvanceByData2)
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task AdvanceByData3(string bizCode, string dataId, string result, string remark, VALRELIO.Workflow.Tasks.Services.TaskControl taskControl);
+        VALRELIO.Workflow.Tasks.Task AdvanceByData3(string bizCode, string dataId, string result, string remark, VALRELIO.Workflow.Tasks.TaskControl taskControl);
         
         /// <summary>
         /// 方法 后退知会.
@@ -117,7 +117,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Sync | VALRELIO.Runtime.Metadata.Common.TransactionType.Query)]
         [Loaders.GeneratedAttribute()]
-        VALRELIO.Workflow.Tasks.Services.TaskControl BackQuery(string id, string remark, string result);
+        VALRELIO.Workflow.Tasks.TaskControl BackQuery(string id, string remark, string result);
         
         /// <summary>
         /// 方法 后退.
@@ -125,21 +125,21 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Back(string id, string remark, string result, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task Back(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 后退 流程版本是uid对应版本,作废
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task BackByData(string pID, int pVersion, string uID, string data, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task BackByData(string pID, int pVersion, string uID, string data, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 后退 流程版本是业务Code对应版本
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task BackByData2(string uID, string entity, string data, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task BackByData2(string uID, string entity, string data, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 断点后退知会.
@@ -147,7 +147,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Sync | VALRELIO.Runtime.Metadata.Common.TransactionType.Query)]
         [Loaders.GeneratedAttribute()]
-        VALRELIO.Workflow.Tasks.Services.TaskControl TransQuery(string id);
+        VALRELIO.Workflow.Tasks.TaskControl TransQuery(string id);
         
         /// <summary>
         /// 方法 断点后退
@@ -156,35 +156,35 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Trans(string id, string remark, string result, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task Trans(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 断点后退 流程版本是uid对应版本,作废
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task TransByData(string pID, int pVersion, string uID, string data, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task TransByData(string pID, int pVersion, string uID, string data, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 断点后退 流程版本是业务Code对应版本
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task TransByData2(string uID, string entity, string data, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task TransByData2(string uID, string entity, string data, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 打开任务.
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Open(string id);
+        VALRELIO.Workflow.Tasks.Task Open(string id);
         
         /// <summary>
         /// 方法 恢复任务.
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Recover(string id);
+        VALRELIO.Workflow.Tasks.Task Recover(string id);
         
         /// <summary>
         /// 方法 作废流程.
@@ -192,28 +192,28 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Abort(string id, string remark, string result, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task Abort(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 真正作废.
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task RealAbort(string id, string remark, string result, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task RealAbort(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 终止流程实例
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Finish(string id);
+        VALRELIO.Workflow.Tasks.Task Finish(string id);
         
         /// <summary>
         /// 方法 将任务超时置为超时状态(可能流程实例已经作废了).
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Timeout(string id);
+        VALRELIO.Workflow.Tasks.Task Timeout(string id);
         
         /// <summary>
         /// 方法 改派任务知会.
@@ -222,7 +222,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Sync | VALRELIO.Runtime.Metadata.Common.TransactionType.Query)]
         [Loaders.GeneratedAttribute()]
-        VALRELIO.Workflow.Tasks.Services.TaskControl ChangeQuery(string id, string remark, string result);
+        VALRELIO.Workflow.Tasks.TaskControl ChangeQuery(string id, string remark, string result);
         
         /// <summary>
         /// 方法 改派任务.
@@ -232,7 +232,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Change(string id, string remark, string result, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task Change(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control);
         
         /// <summary>
         /// 方法 催办查询.
@@ -240,7 +240,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Sync | VALRELIO.Runtime.Metadata.Common.TransactionType.Query)]
         [Loaders.GeneratedAttribute()]
-        VALRELIO.Workflow.Tasks.Services.TaskControl HurryQuery(string id, string remark, string result);
+        VALRELIO.Workflow.Tasks.TaskControl HurryQuery(string id, string remark, string result);
         
         /// <summary>
         /// 方法 催办.
@@ -248,6 +248,6 @@ namespace VALRELIO.Workflow.Tasks.Services
         /// </summary>
         [VALRELIO.Runtime.Biz.Service.TransactionAttribute(VALRELIO.Runtime.Metadata.Common.TransactionType.Async | VALRELIO.Runtime.Metadata.Common.TransactionType.Business)]
         [Loaders.GeneratedAttribute()]
-        System.Threading.Tasks.Task Hurry(string id, string remark, string result, VALRELIO.Workflow.Tasks.Services.TaskControl control);
+        VALRELIO.Workflow.Tasks.Task Hurry(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control);
     }
 }

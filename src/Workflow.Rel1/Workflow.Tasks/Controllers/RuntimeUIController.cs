@@ -20,97 +20,97 @@ namespace VALRELIO.Workflow.Tasks.Controllers {
     [VALRELIO.Runtime.Core.Loaders.Generated()]
     public class RuntimeUIController : PageUIController {
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Start(VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task Start(VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Start(control);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.TaskControl AdvanceQuery(string id, string remark, string result) {
+        public VALRELIO.Workflow.Tasks.TaskControl AdvanceQuery(string id, string remark, string result) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.AdvanceQuery(id, remark, result);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Advance(string id, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task Advance(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Advance(id, remark, result, control);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task AdvanceByData3(string componentCode, string data, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task AdvanceByData3(string componentCode, string data, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
-            return service.AdvanceByData3(componentCode, data, remark, result, control);
+            return service.AdvanceByData3(componentCode, data, result, remark, control);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.TaskControl SmartAdvanceQuery(string id, string remark, string result) {
+        public VALRELIO.Workflow.Tasks.TaskControl SmartAdvanceQuery(string id, string remark, string result) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.SmartAdvanceQuery(id, remark, result);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task SmartAdvance(string id, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task SmartAdvance(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.SmartAdvance(id, remark, result, control);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.TaskControl BackQuery(string id, string remark, string result) {
+        public VALRELIO.Workflow.Tasks.TaskControl BackQuery(string id, string remark, string result) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.BackQuery(id, remark, result);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Back(string id, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task Back(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Back(id, remark, result, control);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Open(string id) {
+        public VALRELIO.Workflow.Tasks.Task Open(string id) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Open(id);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.TaskControl TransQuery(string id) {
+        public VALRELIO.Workflow.Tasks.TaskControl TransQuery(string id) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.TransQuery(id);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Trans(string id, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task Trans(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Trans(id, remark, result, control);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Recover(string id) {
+        public VALRELIO.Workflow.Tasks.Task Recover(string id) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Recover(id);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Finish(string id) {
+        public VALRELIO.Workflow.Tasks.Task Finish(string id) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Finish(id);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Abort(string id, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task Abort(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Abort(id, remark, result, control);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.TaskControl AbortQuery(string id, string remark, string result) {
+        public VALRELIO.Workflow.Tasks.TaskControl AbortQuery(string id, string remark, string result) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.AbortQuery(id, remark, result);
         }
         
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task RealAbort(string id, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task RealAbort(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.RealAbort(id, remark, result, control);
         }
@@ -130,7 +130,7 @@ namespace VALRELIO.Workflow.Tasks.Controllers {
                     flowID = ds.Tables[0].Rows[0]["F_FLOW_ID"].ToString();
                 }
 
-                sql = string.Format("DELETE T_WF_TASK WHERE F_FLOW_ID={0}", long.Parse(flowID));
+                sql = string.Format("DELETE FROM T_WF_TASK WHERE F_FLOW_ID={0}", long.Parse(flowID));
                 iRet = GSqlDataAccess.ExecuteNonQuery(WorkflowSqlHelper.DataAccessName, sql);
                 return iRet > 0 ? "" : "没有找到要删除的流程实例和任务。";
             }
@@ -146,25 +146,25 @@ namespace VALRELIO.Workflow.Tasks.Controllers {
         }
 
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.TaskControl ChangeQuery(string id, string remark, string result) {
+        public VALRELIO.Workflow.Tasks.TaskControl ChangeQuery(string id, string remark, string result) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.ChangeQuery(id, remark, result);
         }
 
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Change(string id, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task Change(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Change(id, remark, result, control);
         }
 
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.TaskControl HurryQuery(string id, string remark, string result) {
+        public VALRELIO.Workflow.Tasks.TaskControl HurryQuery(string id, string remark, string result) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.HurryQuery(id, remark, result);
         }
 
         [UIActionAttribute()]
-        public VALRELIO.Runtime.WebUI.Controls.Task Hurry(string id, string remark, string result, VALRELIO.Runtime.WebUI.Controls.TaskControl control) {
+        public VALRELIO.Workflow.Tasks.Task Hurry(string id, string remark, string result, VALRELIO.Workflow.Tasks.TaskControl control) {
             Workflow.Tasks.Services.IRuntimeService service = ServiceFactory.GetService<VALRELIO.Workflow.Tasks.Services.IRuntimeService>();
             return service.Hurry(id, remark, result, control);
         }

@@ -36,7 +36,7 @@ using VALRELIO.Runtime;
 namespace VALRELIO.Workflow.Processes.Controllers
 {
     #region RuntimeUIController Body
-	[Business("VALRELIO.Workflow.Processess.Runtime", MetadataRuntimeType.Debug)]
+	[Business("VALRELIO.Workflow.Processes.Runtime", MetadataRuntimeType.Debug)]
 	[Generated()]
 	[VALRELIO.Runtime.Core.Loaders.Version("1.0.0.0")]
 	public class RuntimeUIController: VALRELIO.Runtime.WebUI.Controllers.PageUIController
