@@ -153,7 +153,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         }
 
         /// <summary>
-        /// 新建流程行（FlowID 为自身ID）。
+        /// 新建流程行（FlowID 为自身ID）及其内容行。
         /// </summary>
         public static TaskRow NewFlow(ProcessVersion version, string name, string data, Actor creator)
         {
@@ -191,6 +191,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             Tasks.InsertEntity(flow);
             flow.FlowID = flow.ID;
             Tasks.UpdateEntity(flow);
+            ServiceFactory.GetService<ITaskContentService>().InsertEntity(new TaskContent() { ID = flow.ID, FlowID = flow.ID, Content = flow.Name });
             return flow;
         }
 

@@ -169,6 +169,31 @@ namespace VALRELIO.Workflow.Tests
         }
 
         [Fact]
+        public void Portal_answers_to_do_done_recall_and_URL_from_the_rows_the_engine_writes()
+        {
+            AddPerson("u3", "王五", "ORG.HR");
+            Sql("INSERT INTO T_WF_PROCESS (F_PROCESS_CODE, F_PROCESS_NAME, F_MODULE_FULL_CODE, F_STATUS) VALUES ('P1', '请假', 'HR', 'Deployed')");
+            Sql("INSERT INTO T_WF_PROCESS_VERSION (F_PROCESS_CODE, F_PROCESS_NAME, F_PROCESS_VER, F_STATUS, F_DEFINE) VALUES ('P1', '{\"zh-CN\":\"请假\"}', 1, 'Deployed', "
+                + "'<process id=\"P1\" version=\"1\"><startEvent id=\"s\"/><userTask id=\"a\" name=\"部门审批\" performer=\"ORG.HR/u2.S\"/><userTask id=\"b\" name=\"经理审批\" performer=\"ORG.HR/u3.S\"/>"
+                + "<endEvent id=\"e\"/><sequenceFlow sourceRef=\"s\" targetRef=\"a\"/><sequenceFlow sourceRef=\"a\" targetRef=\"b\"/><sequenceFlow sourceRef=\"b\" targetRef=\"e\"/></process>')");
+            string started = ServiceFactory.GetService<VALRELIO.Workflow.Processes.Services.IRuntimeService>().Start("P1", 0, "", "D1", null);
+            Assert.Equal(new[] { started }, controller.getFlowID("HR", "D1", new[] { "Running" }));
+            OrgDirectory.CurrentUserID = "u2";
+            TaskPortalQuery todo = Assert.Single(new TaskMessageUIController().GetTaskListForPortal_SQL("todo", null, 0));
+            ServiceFactory.GetService<IRuntimeService>().Advance(todo.ID.ToString(), "可以", "同意", null);
+            TaskMessageUIController portal = new TaskMessageUIController();
+            Assert.Equal(new[] { "部门审批|Finished|同意" }, portal.GetTaskListForPortal_SQL("processed", null, 0).Select(t => t.Content + "|" + t.Status + "|" + t.Result));
+            Assert.Empty(portal.GetTaskListForPortal_SQL("todo", null, 0));
+            TaskPortalQuery next = Assert.Single(portal.GetTaskListForPortal_SQL("todo", "u3.S", 0));
+            Assert.True(portal.CanRecover((int)next.ID));
+            Assert.Equal(0x0040, portal.GetOperCode(next.ID));
+            Assert.Null(portal.GetTaskURL((int)next.ID).url);
+            Assert.Equal("Process", portal.GetTaskURL(int.Parse(started)).type);
+            OrgDirectory.CurrentUserID = "u3";
+            Assert.Equal(0x0002, new TaskMessageUIController().GetOperCode(next.ID));
+        }
+
+        [Fact]
         public void Deleted_task_answers_the_task_deleted_error()
         {
             tasks.DeleteEntity(t2);
