@@ -13,6 +13,8 @@ using VALRELIO.Workflow.Tasks.Services;
 using Xunit;
 using InstanceController = VALRELIO.Workflow.ProcessInstances.Controllers.RuntimeUIController;
 using ProcessController = VALRELIO.Workflow.Processes.Controllers.RuntimeUIController;
+using ProcessUIController = VALRELIO.Workflow.Processes.Controllers.ProcessUIController;
+using ProcessVersionUIController = VALRELIO.Workflow.Processes.Controllers.ProcessVersionUIController;
 using ProcessRuntime = VALRELIO.Workflow.Processes.Services.IRuntimeService;
 using Task = VALRELIO.Workflow.Tasks.Task;
 using TaskController = VALRELIO.Workflow.Tasks.Controllers.RuntimeUIController;
@@ -28,6 +30,8 @@ namespace VALRELIO.Workflow.Tests
         private readonly ProcessController processes = new ProcessController();
         private readonly TaskController tasks = new TaskController();
         private readonly InstanceController instances = new InstanceController();
+        private readonly ProcessUIController definitions = new ProcessUIController();
+        private readonly ProcessVersionUIController versions = new ProcessVersionUIController();
         private readonly ProcessRuntime processRuntime = ServiceFactory.GetService<ProcessRuntime>();
         private readonly TaskRuntime taskRuntime = ServiceFactory.GetService<TaskRuntime>();
 
@@ -337,6 +341,110 @@ namespace VALRELIO.Workflow.Tests
             Assert.Equal("2|1", Column(first, "F_PROCESS_VERSION") + "|" + Column(second, "F_PROCESS_VERSION"));
             instances.SetInstanceNewVersionByProcess(new RuntimeObject.SetInstanceNewVersionByProcessArgs { processCode = "P1", sProcessVers = "1", newProcessCode = "P1", newProcessVersion = 2 });
             Assert.Equal(0L, Sql("SELECT COUNT(*) FROM T_WF_TASK WHERE F_PROCESS_VERSION = 1"));
+        }
+
+        /// <summary>流程行中的流程版本。</summary>
+        private object Version(string flow)
+        {
+            return Column(flow, "F_PROCESS_VERSION");
+        }
+
+        private static ProcessObject.DeployOption.DeployItem Item(int type, string vers = null, string instances = null)
+        {
+            return new ProcessObject.DeployOption.DeployItem { Type = type, Vers = vers, Instances = instances };
+        }
+
+        private bool DeployWith(int selType, params ProcessObject.DeployOption.DeployItem[] items)
+        {
+            return definitions.Deploy(new ProcessObject.DeployOption { ProcessCode = "P1", SelType = selType, DeployItemList = items.ToList() });
+        }
+
+        private bool DisableWith(int selType, string vers = null, string instances = null)
+        {
+            var item = new ProcessObject.DisableOption.DisableItem { Type = 0, Vers = vers, Instances = instances };
+            return definitions.Disable(new ProcessObject.DisableOption { ProcessCode = "P1", SelType = selType, DisableItemList = new List<ProcessObject.DisableOption.DisableItem> { item } });
+        }
+
+        private string Running()
+        {
+            return Convert.ToString(Sql("SELECT group_concat(F_DATA1) FROM T_WF_TASK WHERE F_KIND = 'Flow' AND F_STATUS = 'Running'"));
+        }
+
+        [Fact]
+        public void V5_GetProcessPathWayById_shows_the_route_of_an_instance_by_task_and_by_data()
+        {
+            string flow = Start();
+            As("u2");
+            tasks.Advance(Row(flow, "t1"), "可以", "同意", null);
+            Sql("UPDATE T_WF_PROCESS_VERSION SET F_PNG = X'0102'");
+            var byTask = versions.GetProcessPathWayById(new ProcessVersionObject.GetProcessPathWayByIdArgs { taskID = long.Parse(Row(flow, "t2")) }).Single();
+            Assert.Equal(new[] { "start|2|张三", "t1|2|李四|同意", "t2|1|王五" }, byTask.ListNode.Skip(1).Select(n => (n.UnitCode + "|" + n.Status + "|" + n.Tip.DealUsr + "|" + n.Tip.DealResult).TrimEnd('|')));
+            Assert.Equal(new byte[] { 1, 2 }, versions.GetProcessPathWayPngById(new ProcessVersionObject.GetProcessPathWayPngByIdArgs { processVersionID = byTask.ProcessVersion }).Content);
+            var byData = versions.GetProcessPathWayById(new ProcessVersionObject.GetProcessPathWayByIdArgs { entityCode = "HR", dataID = "D1" }).Single();
+            Assert.Equal(byTask.ListNode.Select(n => n.UnitCode), byData.ListNode.Select(n => n.UnitCode));
+            Assert.Contains("000003", Assert.ThrowsAny<Exception>(() => versions.GetProcessPathWayById(new ProcessVersionObject.GetProcessPathWayByIdArgs { entityCode = "HR", dataID = "D9" })).Message);
+        }
+
+        [Fact]
+        public void P4_Deploy_SelType_0_moves_and_1_ends_the_running_instances_then_deploys_the_new_version()
+        {
+            string first = Start();
+            Deploy(2, "Developing", "ORG.HR/u3.S", "科室审批");
+            Assert.Equal(1, definitions.CheckAndDeploy(new ProcessObject.CheckAndDeployArgs { processCode = "P1" }).ProcessInstanceCount);
+            Assert.True(DeployWith(0, Item(0)));
+            Assert.Equal("2|Running|2", Version(first) + "|" + Column(first, "F_STATUS") + "|" + Column(Row(first, "t1"), "F_PROCESS_VERSION"));
+            Assert.Equal("Deployed|Deployed", Sql("SELECT F_STATUS FROM T_WF_PROCESS") + "|" + Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 2"));
+            Deploy(3, "Developing", "ORG.HR/u2.S", "部门审批");
+            string second = Start("D2");
+            Assert.True(DeployWith(1, Item(0)));
+            Assert.Equal("Aborted|Aborted|2", Column(first, "F_STATUS") + "|" + Column(second, "F_STATUS") + "|" + Version(second));
+            Assert.Equal("Deployed", Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 3"));
+            Assert.False(DeployWith(0, Item(0)));
+        }
+
+        [Fact]
+        public void P4_Deploy_SelType_3_and_4_end_or_move_the_instances_of_the_versions_or_ids_given()
+        {
+            string first = Start();
+            Deploy(2, "Deployed", "ORG.HR/u2.S", "部门审批");
+            string second = Start("D2");
+            Deploy(3, "Developing", "ORG.HR/u2.S", "部门审批");
+            Assert.True(DeployWith(3, Item(0, vers: "1"), Item(1, vers: "2")));
+            Assert.Equal("Aborted|3", Column(first, "F_STATUS") + "|" + Version(second));
+            string third = Start("D3");
+            Deploy(4, "Developing", "ORG.HR/u2.S", "部门审批");
+            Assert.True(DeployWith(4, Item(0, instances: second), Item(1, instances: third)));
+            Assert.Equal("Aborted|4|D3", Column(second, "F_STATUS") + "|" + Version(third) + "|" + Running());
+            Assert.Equal("Deployed", Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 4"));
+        }
+
+        [Fact]
+        public void P5_Disable_with_running_instances_ends_those_of_SelType_4_3_and_1_and_disables_the_process()
+        {
+            string first = Start();
+            Start("D2");
+            Deploy(2, "Deployed", "ORG.HR/u2.S", "部门审批");
+            Start("D3");
+            Assert.Equal(3, definitions.CheckAndDisable(new ProcessObject.CheckAndDisableArgs { processCode = "P1" }).ProcessInstanceCount);
+            Assert.Equal("Deployed", Sql("SELECT F_STATUS FROM T_WF_PROCESS"));
+            Assert.True(DisableWith(4, instances: first));
+            Assert.Equal("D2,D3|Disabled|Disabled", Running() + "|" + Sql("SELECT F_STATUS FROM T_WF_PROCESS") + "|" + Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 2"));
+            Assert.True(DisableWith(3, vers: "1"));
+            Assert.Equal("D3", Running());
+            Assert.True(DisableWith(1));
+            Assert.Equal("", Running());
+        }
+
+        [Fact]
+        public void The_route_of_an_instance_moved_to_a_new_version_is_drawn_on_that_version()
+        {
+            string flow = Start();
+            Deploy(2, "Developing", "ORG.HR/u2.S", "部门审批");
+            Sql("UPDATE T_WF_PROCESS_VERSION SET F_DIAGRAM = '<Root><SimpleRoot><Item id=''t1'' type=''UserTask''/></SimpleRoot></Root>' WHERE F_PROCESS_VER = 2");
+            DeployWith(4, Item(1, instances: flow));
+            var route = versions.GetProcessPathWayById(new ProcessVersionObject.GetProcessPathWayByIdArgs { taskID = long.Parse(Row(flow, "t1")) }).Single();
+            Assert.Equal(2L, route.ProcessVersion);
+            Assert.DoesNotContain("start", route.ChartXml);
         }
 
         [Fact]
