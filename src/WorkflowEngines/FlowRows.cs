@@ -130,7 +130,9 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             criteria.SetFilter(filter);
             criteria.AddSortsDesc("ProcessVer");
             System.Collections.IList list = service.GetEntityList(criteria);
-            if (list.Count == 0)
+            // 已停用的流程没有可发起的已发布版本
+            Process process = version > 0 ? null : Process(processCode);
+            if (list.Count == 0 || (process != null && process.Status == ProcessStatus.Disabled))
                 throw new VALRELIOWorkflowBizExceptoin(BizErrorCode.NOT_FOUND_PROCESS, processCode, version);
             return (ProcessVersion)list[0];
         }

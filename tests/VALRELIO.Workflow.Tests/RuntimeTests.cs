@@ -433,6 +433,7 @@ namespace VALRELIO.Workflow.Tests
             Assert.Equal("D3", Running());
             Assert.True(DisableWith(1));
             Assert.Equal("", Running());
+            Assert.Contains("000001", Assert.ThrowsAny<Exception>(() => Start("D4")).Message);
         }
 
         [Fact]
