@@ -1,5 +1,6 @@
 // Stand-in for the maker's platform (VALRELIO.Runtime): the attributes and enums that mark
-// business types, services, transactions and UI actions. Transactions are not enforced.
+// business types, services, transactions and UI actions. The transaction types are not told apart: the
+// Ext.Direct router runs every call in one database transaction (WebUI.cs).
 using System;
 
 namespace VALRELIO.Runtime.Core.Loaders

@@ -1,5 +1,6 @@
 // Stand-in for the maker's platform (VALRELIO.Runtime): the service factory, the entity services
-// (CRUD and queries over the SQLite database) and raw SQL access to the same database.
+// (CRUD and queries over the SQLite database) and raw SQL access to the same database; while the router
+// runs a call, all of them use that call's connection and transaction.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,6 +55,36 @@ CREATE TABLE IF NOT EXISTS T_SYS_ORG (F_ID TEXT PRIMARY KEY, F_NAME TEXT, F_FULL
 
     internal static class Database
     {
+        /// <summary>The transaction of the call that the router is running on this thread, if any.</summary>
+        [ThreadStatic]
+        private static SqliteTransaction transaction;
+
+        public static bool InTransaction { get { return transaction != null; } }
+
+        /// <summary>
+        /// Runs a call as one unit: every statement on one connection in one transaction, committed when the
+        /// call returns and rolled back when it throws.
+        /// </summary>
+        public static T RunInTransaction<T>(Func<T> call)
+        {
+            if (transaction != null) return call();
+            using (SqliteConnection connection = Connect())
+            {
+                transaction = connection.BeginTransaction();
+                try
+                {
+                    T result = call();
+                    transaction.Commit();
+                    return result;
+                }
+                finally
+                {
+                    transaction.Dispose();
+                    transaction = null;
+                }
+            }
+        }
+
         public static SqliteConnection Connect()
         {
             if (RuntimeHost.ConnectionString == null) throw new InvalidOperationException("the runtime is not opened");
@@ -63,9 +94,17 @@ CREATE TABLE IF NOT EXISTS T_SYS_ORG (F_ID TEXT PRIMARY KEY, F_NAME TEXT, F_FULL
             return connection;
         }
 
+        /// <summary>Runs the work on the connection of the running transaction, else on a connection of its own.</summary>
+        public static T Use<T>(Func<SqliteConnection, T> work)
+        {
+            if (transaction != null) return work(transaction.Connection);
+            using (SqliteConnection connection = Connect()) return work(connection);
+        }
+
         public static SqliteCommand Command(SqliteConnection connection, string sql, IEnumerable<KeyValuePair<string, object>> parameters)
         {
             SqliteCommand command = new SqliteCommand(sql, connection);
+            if (transaction != null && transaction.Connection == connection) command.Transaction = transaction;
             if (parameters != null)
                 foreach (var p in parameters) command.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
             return command;
@@ -78,31 +117,35 @@ CREATE TABLE IF NOT EXISTS T_SYS_ORG (F_ID TEXT PRIMARY KEY, F_NAME TEXT, F_FULL
 
         public static int Execute(string sql, IEnumerable<KeyValuePair<string, object>> parameters = null)
         {
-            using (SqliteConnection connection = Connect()) return Execute(connection, sql, parameters);
+            return Use(connection => Execute(connection, sql, parameters));
         }
 
         public static object Scalar(string sql, IEnumerable<KeyValuePair<string, object>> parameters = null)
         {
-            using (SqliteConnection connection = Connect())
-            using (SqliteCommand command = Command(connection, sql, parameters)) return command.ExecuteScalar();
+            return Use(connection =>
+            {
+                using (SqliteCommand command = Command(connection, sql, parameters)) return command.ExecuteScalar();
+            });
         }
 
         public static DataTable Select(string sql, IEnumerable<KeyValuePair<string, object>> parameters = null)
         {
-            using (SqliteConnection connection = Connect())
-            using (SqliteCommand command = Command(connection, sql, parameters))
-            using (SqliteDataReader reader = command.ExecuteReader())
+            return Use(connection =>
             {
-                DataTable table = new DataTable();
-                for (int i = 0; i < reader.FieldCount; i++) table.Columns.Add(reader.GetName(i), typeof(object));
-                while (reader.Read())
+                using (SqliteCommand command = Command(connection, sql, parameters))
+                using (SqliteDataReader reader = command.ExecuteReader())
                 {
-                    object[] values = new object[reader.FieldCount];
-                    reader.GetValues(values);
-                    table.Rows.Add(values);
+                    DataTable table = new DataTable();
+                    for (int i = 0; i < reader.FieldCount; i++) table.Columns.Add(reader.GetName(i), typeof(object));
+                    while (reader.Read())
+                    {
+                        object[] values = new object[reader.FieldCount];
+                        reader.GetValues(values);
+                        table.Rows.Add(values);
+                    }
+                    return table;
                 }
-                return table;
-            }
+            });
         }
     }
 }
@@ -304,13 +347,14 @@ namespace VALRELIO.Runtime.Biz.Service
                 columns.Add("\"" + p.ColumnName + "\"");
                 values.Add(parameters.Param(value));
             }
-            using (var connection = Database.Connect())
+            Database.Use(connection =>
             {
                 Database.Execute(connection, "INSERT INTO " + info.TableName + " (" + string.Join(", ", columns) + ") VALUES (" + string.Join(", ", values) + ")", parameters);
                 if (!columns.Contains("\"" + info.Key.ColumnName + "\""))
                     using (var command = Database.Command(connection, "SELECT last_insert_rowid()", null))
                         entity.Set(info.KeyName, Convert.ToInt64(command.ExecuteScalar()));
-            }
+                return 0;
+            });
         }
 
         internal static void Update(PersistentEntityInfo info, SimpleEntity entity)
@@ -324,8 +368,16 @@ namespace VALRELIO.Runtime.Biz.Service
             Database.Execute(sql, parameters);
         }
 
+        /// <summary>Deletes the row and, with it, the rows of its List properties.</summary>
         internal static void Delete(PersistentEntityInfo info, object key)
         {
+            foreach (PersistentPropertyInfo list in info.Properties.Where(p => p.DataType == "List"))
+            {
+                PersistentEntityInfo child = MetadataHelper.Current.GetEntity(list.Link);
+                Criteria criteria = new Criteria();
+                criteria.SetFilter(Filter.Equal(list.LinkProperty, key));
+                foreach (SimpleEntity row in Select<SimpleEntity>(child, criteria, 0, 0)) Delete(child, row.Get(child.KeyName));
+            }
             SqlParameters parameters = new SqlParameters();
             Database.Execute("DELETE FROM " + info.TableName + " WHERE \"" + info.Key.ColumnName + "\" = " + parameters.Param(ToDb(info.Key, key)), parameters);
         }
@@ -400,13 +452,13 @@ namespace VALRELIO.Runtime.EntityService
         /// <summary>Reserves the next count values of a named sequence (kept in a platform table) and returns the first.</summary>
         public static long GetNextSequence(string name, int count)
         {
-            using (var connection = Database.Connect())
+            return Database.Use(connection =>
             {
                 var p = new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>("@n", name), new KeyValuePair<string, object>("@c", count) };
                 Database.Execute(connection, "INSERT INTO T_SYS_SEQUENCE (F_NAME, F_VALUE) VALUES (@n, @c) ON CONFLICT(F_NAME) DO UPDATE SET F_VALUE = F_VALUE + @c", p);
                 using (var command = Database.Command(connection, "SELECT F_VALUE FROM T_SYS_SEQUENCE WHERE F_NAME = @n", p))
                     return Convert.ToInt64(command.ExecuteScalar()) - count + 1;
-            }
+            });
         }
     }
 }
@@ -430,8 +482,9 @@ namespace VALRELIO.Runtime.DataService
 
         private SqliteConnection connection;
 
-        /// <summary>Opens a connection that this data access's statements use until CloseDatabase.</summary>
-        public void OpenDatabase() { if (connection == null) connection = Database.Connect(); }
+        /// <summary>Opens a connection that this data access's statements use until CloseDatabase (inside a call's
+        /// transaction they use the transaction's connection).</summary>
+        public void OpenDatabase() { if (connection == null && !Database.InTransaction) connection = Database.Connect(); }
         public int ExecuteNonQuery(string sql) { return connection != null ? Database.Execute(connection, sql) : Database.Execute(sql); }
         public void CloseDatabase() { if (connection != null) { connection.Dispose(); connection = null; } }
     }

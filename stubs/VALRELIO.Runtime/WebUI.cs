@@ -1,6 +1,7 @@
 // Stand-in for the maker's platform (VALRELIO.Runtime): the web UI layer (page controllers, pagers)
 // and the Ext.Direct router: action = a controller's [Business] name, method = one of its [UIAction]
-// methods, data = the positional arguments; results are written as JSON.
+// methods, data = the positional arguments; results are written as JSON. Each call runs as one unit, in one
+// database transaction: committed when the action returns, rolled back when it throws.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -90,7 +91,7 @@ namespace VALRELIO.Runtime.WebUI.Direct
                 JsonSerializer serializer = JsonSerializer.Create(Settings);
                 object[] args = target.GetParameters().Select((p, i) => i < data.Count && data[i].Type != JTokenType.Null
                     ? data[i].ToObject(p.ParameterType, serializer) : (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null)).ToArray();
-                object result = target.Invoke(Activator.CreateInstance(type, true), args);
+                object result = Database.RunInTransaction(() => target.Invoke(Activator.CreateInstance(type, true), args));
                 answer["result"] = new JRaw(JsonConvert.SerializeObject(result, Settings));
             }
             catch (Exception e)

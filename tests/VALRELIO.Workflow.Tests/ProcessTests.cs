@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Workflow.Biz.Processes.JsonDataType;
@@ -92,10 +93,13 @@ namespace VALRELIO.Workflow.Tests
         {
             var first = SaveDesign();
             Deploy(first.ProcessCode);
-            Exception e = Assert.ThrowsAny<Exception>(() => SaveDesign(first.ProcessID, first.VersionID, first.ProcessCode, 1));
-            Assert.Contains("000010", e.Message);
+            JObject refused = Direct("VALRELIO.Workflow.Processes.ProcessVersion", "Save", new ProcessVersionObject.SaveArgs { processId = first.ProcessID, versionId = first.VersionID,
+                processCode = first.ProcessCode, processVer = 1, processNameLang = new[] { "zh-CN" }, processName = new[] { "改名" }, define = "<process/>", diagram = "<Changed/>", moduleFullCode = "HR" });
+            Assert.Contains("000010", (string)refused["message"]);
+            Assert.Equal("请假审批", processes.GetProcessNameById(new ProcessObject.GetProcessNameByIdArgs { ProcessID = first.ProcessID }));
+            Assert.Equal("<Diagram/>|<process id=\"" + first.ProcessCode + "\" version=\"1\"/>", Sql("SELECT F_DIAGRAM||'|'||F_DEFINE FROM T_WF_PROCESS_VERSION WHERE F_ID = " + first.VersionID));
             processes.CheckAndDisable(new ProcessObject.CheckAndDisableArgs { processCode = first.ProcessCode });
-            e = Assert.ThrowsAny<Exception>(() => SaveDesign(first.ProcessID, first.VersionID, first.ProcessCode, 1));
+            Exception e = Assert.ThrowsAny<Exception>(() => SaveDesign(first.ProcessID, first.VersionID, first.ProcessCode, 1));
             Assert.Contains("000011", e.Message);
         }
 
@@ -185,6 +189,10 @@ namespace VALRELIO.Workflow.Tests
             Exception e = Assert.ThrowsAny<Exception>(() => processes.Delete(new ProcessObject.DeleteArgs { id = deployed.ProcessID }));
             Assert.Contains("000007", e.Message);
             Assert.Equal(deployed.ProcessID, Sql("SELECT F_ID FROM T_WF_PROCESS"));
+            Assert.Equal(0L, Sql("SELECT (SELECT COUNT(*) FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_CODE = '" + developing.ProcessCode + "') + (SELECT COUNT(*) FROM T_WF_PROCESS_ORG WHERE F_PROCESS_CODE = '" + developing.ProcessCode + "')"));
+            var again = SaveDesign(code: developing.ProcessCode);
+            Deploy(developing.ProcessCode);
+            Assert.Equal("1|Deployed", Sql("SELECT F_PROCESS_VER||'|'||F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_ID = " + again.VersionID));
         }
 
         [Fact]
@@ -204,9 +212,11 @@ namespace VALRELIO.Workflow.Tests
             var deleted = SaveDesign(kind: "A");
             SaveDesign(deleted.ProcessID, code: deleted.ProcessCode, kind: "A");
             processes.DeleteProcessByKind(new ProcessObject.DeleteProcessByKindArgs { ModuleFullCode = "HR", Kind = "A" });
-            var saved = SaveDesign();
+            Assert.Equal(0L, Sql("SELECT (SELECT COUNT(*) FROM T_WF_PROCESS_VERSION) + (SELECT COUNT(*) FROM T_WF_PROCESS_ORG)"));
+            var saved = SaveDesign(code: deleted.ProcessCode);
             Assert.NotEqual(deleted.ProcessID, saved.ProcessID);
             Assert.Equal(1, saved.ProcessVer);
+            Assert.Equal(saved.VersionID, versions.GetProcessXmlAndNextCode(new ProcessVersionObject.GetProcessXmlAndNextCodeArgs { processCode = deleted.ProcessCode }).ID);
         }
 
         [Fact]

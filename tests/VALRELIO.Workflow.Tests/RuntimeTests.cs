@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.DataObject.Entity;
 using VALRELIO.Runtime.WebUI.Direct;
@@ -161,6 +162,9 @@ namespace VALRELIO.Workflow.Tests
         {
             string flow = Start();
             As("u2");
+            JObject refused = Direct("VALRELIO.Workflow.Tasks.Runtime", "Advance", Row(flow, "t1"), "", "同意", To("nope", "ORG.HR/u3.S"));
+            Assert.Contains("INVALID_DEFINE", (string)refused["message"]);
+            Assert.Equal("Running|Running", Column(flow, "F_STATUS") + "|" + Column(Row(flow, "t1"), "F_STATUS"));
             TaskControl query = tasks.AdvanceQuery(Row(flow, "t1"), "", "同意");
             Assert.Equal(new[] { "ORG.HR/u3.S" }, query.Activities.Single().Executors);
             Task advanced = tasks.Advance(Row(flow, "t1"), "可以", "同意", query);
@@ -189,6 +193,8 @@ namespace VALRELIO.Workflow.Tests
             tasks.Advance(Row(flow, "t1"), "", "同意", null);
             As("u3");
             string t2 = Row(flow, "t2");
+            Assert.Contains("NO_EXECUTOR", (string)Direct("VALRELIO.Workflow.Tasks.Runtime", "Back", t2, "", "", To("t1"))["message"]);
+            Assert.Equal("Running", Column(t2, "F_STATUS"));
             Assert.Equal("t1|ORG.HR/u2.S", tasks.BackQuery(t2, "", "").Activities.Select(a => a.ID + "|" + a.Executors.Single()).Single());
             Task backed = tasks.Back(t2, "重填", "退回", null);
             Assert.Equal("Backed", Column(t2, "F_STATUS"));
@@ -416,6 +422,10 @@ namespace VALRELIO.Workflow.Tests
             Assert.True(DeployWith(4, Item(0, instances: second), Item(1, instances: third)));
             Assert.Equal("Aborted|4|D3", Column(second, "F_STATUS") + "|" + Version(third) + "|" + Running());
             Assert.Equal("Deployed", Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 4"));
+            Deploy(5, "Developing", "ORG.HR/u2.S", "部门审批");
+            JObject refused = Direct("VALRELIO.Workflow.Processes.Process", "Deploy", new ProcessObject.DeployOption { ProcessCode = "P1", SelType = 4, DeployItemList = new List<ProcessObject.DeployOption.DeployItem> { Item(0, instances: third + "," + second) } });
+            Assert.Contains("INSTANCE_STATUS", (string)refused["message"]);
+            Assert.Equal("D3", Running());
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using Microsoft.Data.Sqlite;
+using Newtonsoft.Json.Linq;
 using VALRELIO.Runtime;
+using VALRELIO.Runtime.WebUI.Direct;
 using VALRELIO.Services.Organization;
 using Xunit;
 
@@ -34,6 +36,13 @@ namespace VALRELIO.Workflow.Tests
                 connection.Open();
                 using (SqliteCommand command = new SqliteCommand(sql, connection)) return command.ExecuteScalar();
             }
+        }
+
+        /// <summary>An Ext.Direct call, as the host hands it to the router; the answer.</summary>
+        protected static JObject Direct(string action, string method, params object[] data)
+        {
+            JObject request = new JObject { ["type"] = "rpc", ["tid"] = 1, ["action"] = action, ["method"] = method, ["data"] = JArray.FromObject(data) };
+            return JObject.Parse(DirectRouter.Handle(request.ToString()));
         }
 
         public void Dispose()
