@@ -37,7 +37,14 @@ namespace VALRELIO.Workflow.Orgs
         /// </summary>
         public static List<OrgObject> GetCurrentUsers()
         {
-            string userID = GetUserID();
+            return GetUsers(GetUserID());
+        }
+
+        /// <summary>
+        /// 用户在组织目录中的人员节点（可在多个单位中任职）。
+        /// </summary>
+        public static List<OrgObject> GetUsers(string userID)
+        {
             if (string.IsNullOrEmpty(userID))
                 return new List<OrgObject>();
             return OrgDirectory.Select("F_ID = @p0 OR F_FULL_ID LIKE @p1", userID, "%/" + userID + ".S").Select(OrgObject.From).ToList();

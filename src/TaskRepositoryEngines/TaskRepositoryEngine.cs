@@ -6,6 +6,7 @@ using VALRELIO.Runtime.Biz.Query;
 using VALRELIO.Runtime.Biz.Service;
 using VALRELIO.Runtime.DataService;
 using VALRELIO.Workflow.Biz;
+using VALRELIO.Workflow.Orgs;
 using VALRELIO.Workflow.TaskRepositoryEngines.Const;
 using VALRELIO.Workflow.TaskRepositoryEngines.Service;
 using VALRELIO.Workflow.Tasks.Entities;
@@ -27,9 +28,9 @@ namespace VALRELIO.Workflow.TaskRepositoryEngines.Service
 
         string[] GetAbortedFlowID(string entity, string data);
 
-        string[] GetActiveTaskID(string processCode, int processVersion, string unitCode, string data);
+        string[] GetActiveTaskID(string processCode, int processVersion, string userID, string data);
 
-        string[] GetActiveTaskID(string unitCode, string entity, string data);
+        string[] GetActiveTaskID(string userID, string entity, string data);
 
         string[] GetTaskID(string where);
 
@@ -98,14 +99,20 @@ namespace VALRELIO.Workflow.TaskRepositoryEngines
             return Find(Filter.Equal(TaskRow.P_Kind, TaskKind.Flow) & Filter.Equal(TaskRow.P_Key1, entity) & Filter.Equal(TaskRow.P_Data1, data), RepositoryStatus.AbortedFlow, false);
         }
 
-        public string[] GetActiveTaskID(string processCode, int processVersion, string unitCode, string data)
+        /// <summary>
+        /// 流程（版本）和数据的、执行者为该用户的可处理任务，早的在前。
+        /// </summary>
+        public string[] GetActiveTaskID(string processCode, int processVersion, string userID, string data)
         {
-            return Find(ByProcess(TaskKind.Task, processCode, processVersion, data) & Filter.Equal(TaskRow.P_UnitCode, unitCode), RepositoryStatus.ActiveTask, true);
+            return Find(ByProcess(TaskKind.Task, processCode, processVersion, data) & ByExecutor(userID), RepositoryStatus.ActiveTask, true);
         }
 
-        public string[] GetActiveTaskID(string unitCode, string entity, string data)
+        /// <summary>
+        /// 业务实体和数据的、执行者为该用户的可处理任务，早的在前。
+        /// </summary>
+        public string[] GetActiveTaskID(string userID, string entity, string data)
         {
-            Filter filter = Filter.Equal(TaskRow.P_Kind, TaskKind.Task) & Filter.Equal(TaskRow.P_UnitCode, unitCode) & Filter.Equal(TaskRow.P_Key1, entity) & Filter.Equal(TaskRow.P_Data1, data);
+            Filter filter = Filter.Equal(TaskRow.P_Kind, TaskKind.Task) & ByExecutor(userID) & Filter.Equal(TaskRow.P_Key1, entity) & Filter.Equal(TaskRow.P_Data1, data);
             return Find(filter, RepositoryStatus.ActiveTask, true);
         }
 
@@ -136,6 +143,17 @@ namespace VALRELIO.Workflow.TaskRepositoryEngines
         {
             Filter filter = Filter.Equal(TaskRow.P_Kind, kind) & Filter.Equal(TaskRow.P_ProcessCode, processCode) & Filter.Equal(TaskRow.P_Data1, data);
             return processVersion > 0 ? filter & Filter.Equal(TaskRow.P_ProcessVersion, processVersion) : filter;
+        }
+
+        /// <summary>
+        /// 执行者为该用户：执行者ID为用户ID，或执行者FullID为该用户的某个人员节点。
+        /// </summary>
+        private static Filter ByExecutor(string userID)
+        {
+            Filter filter = Filter.Equal(TaskRow.P_ExecutorID, userID);
+            foreach (OrgObject person in OrgUtils.GetUsers(userID))
+                filter = filter | Filter.Equal(TaskRow.P_ExecutorFullID, person.FullID);
+            return filter;
         }
 
         private static string[] Find(Filter filter, TaskStatus[] statuses, bool oldestFirst)

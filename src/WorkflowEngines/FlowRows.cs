@@ -104,11 +104,11 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         }
 
         /// <summary>
-        /// 流程实例的任务行（可按状态）。
+        /// 流程实例的任务行（可按状态）；知会（消息）行不算。
         /// </summary>
         public static IList<TaskRow> TasksOf(TaskRow flow, params TaskStatus[] statuses)
         {
-            Filter filter = Filter.Equal(TaskRow.P_FlowID, flow.ID) & Filter.Equal(TaskRow.P_Kind, TaskKind.Task);
+            Filter filter = Filter.Equal(TaskRow.P_FlowID, flow.ID) & Filter.Equal(TaskRow.P_Kind, TaskKind.Task) & Filter.Equal(TaskRow.P_MessageKind, MessageKind.Task);
             Filter status = null;
             foreach (TaskStatus s in statuses)
                 status = status | Filter.Equal(TaskRow.P_Status, s);
@@ -198,9 +198,9 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         }
 
         /// <summary>
-        /// 新建运行中的任务行及其内容行：活动、执行者、创建者（当前用户）和时间，流程的信息从流程行取。
+        /// 新建运行中的任务行及其内容行：活动、执行者、创建者（当前用户）和时间，流程的信息从流程行取，页面从定义中的活动取。
         /// </summary>
-        public static TaskRow NewTask(TaskRow flow, long parentID, TaskActivity activity, string executorFullID, Actor creator)
+        public static TaskRow NewTask(TaskRow flow, ProcessDefine define, long parentID, TaskActivity activity, string executorFullID, Actor creator)
         {
             Actor executor = Actor.Of(executorFullID);
             DateTime now = DateTime.Now;
@@ -248,6 +248,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             content.ID = task.ID;
             content.FlowID = flow.ID;
             content.Content = activity.Name;
+            define.FillContent(activity.ID, content);
             ServiceFactory.GetService<ITaskContentService>().InsertEntity(content);
             return task;
         }
@@ -315,7 +316,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
                 if (executors.Count == 0)
                     throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.NO_EXECUTOR, node.ID);
                 foreach (string executor in executors)
-                    created.Add(NewTask(flow, from.ID, node, executor, creator));
+                    created.Add(NewTask(flow, define, from.ID, node, executor, creator));
             }
             if (end && TasksOf(flow, Open).Count == 0)
                 SetFlowStatus(flow, TaskStatus.Finished, null, null);

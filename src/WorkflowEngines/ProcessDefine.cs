@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using VALRELIO.Workflow.Biz;
 using VALRELIO.Workflow.Tasks;
+using VALRELIO.Workflow.Tasks.Entities;
 
 namespace VALRELIO.Workflow.WorkflowEngines.Service
 {
@@ -18,6 +19,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         public const string EndEvent = "endEvent";
 
         private readonly Dictionary<string, TaskActivity> nodes = new Dictionary<string, TaskActivity>();
+        private readonly Dictionary<string, XElement> elements = new Dictionary<string, XElement>();
         private readonly List<string[]> flows = new List<string[]>();
 
         public static ProcessDefine Parse(string processCode, string xml)
@@ -38,6 +40,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
                     foreach (string performer in ((string)e.Attribute("performer") ?? "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                         node.Executors.Add(performer.Trim());
                     define.nodes[node.ID] = node;
+                    define.elements[node.ID] = e;
                 }
                 else if (type == "sequenceFlow")
                 {
@@ -89,6 +92,22 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             if (chosen.Count == 0)
                 throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.NO_SEQUENCE_FLOW, from, result);
             return chosen.Select(f => Copy(Node(f[1]))).ToList();
+        }
+
+        /// <summary>
+        /// 任务内容中活动的页面：userTask 的 url、trigger 属性，urlTemplate 子元素的内部XML，annotateTemplate 子元素的文本；没有的不填。
+        /// </summary>
+        public void FillContent(string id, TaskContent content)
+        {
+            XElement e;
+            if (id == null || !elements.TryGetValue(id, out e))
+                return;
+            content.URL = (string)e.Attribute("url");
+            content.Trigger = (string)e.Attribute("trigger");
+            XElement urlTemplate = e.Elements().FirstOrDefault(c => c.Name.LocalName == "urlTemplate");
+            if (urlTemplate != null)
+                content.URLTemplate = string.Concat(urlTemplate.Nodes().Select(n => n.ToString(SaveOptions.DisableFormatting)));
+            content.URLTemplateContent = (string)e.Elements().FirstOrDefault(c => c.Name.LocalName == "annotateTemplate");
         }
 
         /// <summary>

@@ -75,7 +75,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
                 ? control.Activities : define.Next(start.ID, "");
             Actor creator = Actor.Current();
             TaskRow flow = FlowRows.NewFlow(processVersion, name, data, creator);
-            TaskRow startRow = FlowRows.NewTask(flow, flow.ID, start, creator.FullID, creator);
+            TaskRow startRow = FlowRows.NewTask(flow, define, flow.ID, start, creator.FullID, creator);
             startRow.OpenTime = startRow.CreateTime;
             FlowRows.Close(startRow, TaskStatus.Finished, null, null, creator);
             List<TaskRow> created = FlowRows.Dispatch(flow, define, startRow, activities, creator);

@@ -170,8 +170,10 @@ namespace VALRELIO.Workflow.Tests
             Task advanced = tasks.Advance(Row(flow, "t1"), "可以", "同意", query);
             Assert.Equal("Finished|同意|可以|u2.S", Column(advanced.ID, "F_STATUS||'|'||F_RESULT||'|'||F_REMARK||'|'||F_TERMINATOR_ID"));
             Assert.Equal("Running|ORG.HR/u2.S", Column(advanced.Children.Single().ID, "F_STATUS||'|'||F_CREATOR_FID"));
+            Sql("INSERT INTO T_WF_TASK (F_FLOW_ID, F_TYPE, F_KIND, F_MESSAGE_KIND, F_STATUS) VALUES (" + flow + ", 'Task', 'Task', 'Message', 'Running')");
+            Assert.Null(taskRuntime.AdvanceByData2("u2", "HR", "D1", null));
             As("u3");
-            taskRuntime.AdvanceByData2("t2", "HR", "D1", null);
+            taskRuntime.AdvanceByData2("u3", "HR", "D1", null);
             Assert.Equal("Finished", Column(flow, "F_STATUS"));
 
             string second = Start("D2");
@@ -179,7 +181,7 @@ namespace VALRELIO.Workflow.Tests
             tasks.AdvanceByData3("HR", "D2", "不行", "不同意", null);
             Assert.Equal("Finished|不同意|不行", Column(second, "F_STATUS") + "|" + Column(Row(second, "t1"), "F_RESULT||'|'||F_REMARK"));
             string third = Start("D3");
-            taskRuntime.AdvanceByData("P1", 0, "t1", "D3", To("t2", "ORG.HR/u3.S"));
+            taskRuntime.AdvanceByData("P1", 0, "u2", "D3", To("t2", "ORG.HR/u3.S"));
             Assert.Equal("end", tasks.SmartAdvanceQuery(Row(third, "t2"), "", "").Activities.Single().ID);
             tasks.SmartAdvance(Row(third, "t2"), "", "", null);
             VALRELIO.Workflow.Tasks.Services.ServiceUtils.Advance(Row(Start("D4"), "t1"), "", "不同意");
@@ -199,7 +201,7 @@ namespace VALRELIO.Workflow.Tests
             Task backed = tasks.Back(t2, "重填", "退回", null);
             Assert.Equal("Backed", Column(t2, "F_STATUS"));
             Assert.Equal("t1|ORG.HR/u2.S|Running|" + t2, Column(backed.Children.Single().ID, "F_UNIT_CODE||'|'||F_EXECUTOR_FID||'|'||F_STATUS||'|'||F_PARENT_ID"));
-            taskRuntime.BackByData2("t1", "HR", "D1", null);
+            taskRuntime.BackByData2("u2", "HR", "D1", null);
             Assert.Equal("start|ORG.HR/u1.S", Column(Row(flow, "start"), "F_UNIT_CODE||'|'||F_EXECUTOR_FID"));
         }
 
@@ -211,6 +213,8 @@ namespace VALRELIO.Workflow.Tests
             Task trans = tasks.Trans(t1, "", "", To("t1", "ORG.HR/u3.S"));
             Assert.Equal("Transed", Column(t1, "F_STATUS"));
             Assert.Equal("t1|ORG.HR/u3.S|Running", Column(trans.Children.Single().ID, "F_UNIT_CODE||'|'||F_EXECUTOR_FID||'|'||F_STATUS"));
+            Task byData = taskRuntime.TransByData("P1", 0, "u3", "D1", To("t1", "ORG.HR/u2.S"));
+            Assert.Equal("Transed|ORG.HR/u2.S", Column(trans.Children.Single().ID, "F_STATUS") + "|" + Column(byData.Children.Single().ID, "F_EXECUTOR_FID"));
         }
 
         [Fact]
@@ -402,9 +406,13 @@ namespace VALRELIO.Workflow.Tests
             Assert.Equal("Deployed|Deployed", Sql("SELECT F_STATUS FROM T_WF_PROCESS") + "|" + Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 2"));
             Deploy(3, "Developing", "ORG.HR/u2.S", "部门审批");
             string second = Start("D2");
+            Sql("UPDATE T_WF_PROCESS_VERSION SET F_STATUS = 'Developing' WHERE F_PROCESS_VER = 1");
+            Assert.True(DeployWith(0, Item(0)));
+            Assert.Equal("3|3|Deployed", Version(first) + "|" + Version(second) + "|" + Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 3"));
+            Deploy(4, "Developing", "ORG.HR/u2.S", "部门审批");
             Assert.True(DeployWith(1, Item(0)));
-            Assert.Equal("Aborted|Aborted|2", Column(first, "F_STATUS") + "|" + Column(second, "F_STATUS") + "|" + Version(second));
-            Assert.Equal("Deployed", Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 3"));
+            Assert.Equal("Aborted|Aborted|3", Column(first, "F_STATUS") + "|" + Column(second, "F_STATUS") + "|" + Version(second));
+            Assert.Equal("Deployed", Sql("SELECT F_STATUS FROM T_WF_PROCESS_VERSION WHERE F_PROCESS_VER = 4"));
             Assert.False(DeployWith(0, Item(0)));
         }
 

@@ -141,6 +141,8 @@ namespace VALRELIO.Workflow.Tests
         public void M6_Limit_filters_turn_LT_GT_and_urger_placeholders_into_SQL()
         {
             Assert.Equal(1, controller.GetTaskListCount(Plan(0, Mine(), Limit("@Status@ @LT@@GT@ 'Running'"))));
+            Sql("UPDATE T_WF_TASK SET F_SPONSOR_ID = 'u2.S' WHERE F_ID = " + t2);
+            Assert.Equal(1, controller.GetTaskListCount(Plan(0, Limit("@SponsorID@ = 'u2.S' AND @CExecutorName@ IS NULL"))));
             ServiceFactory.GetService<IUrgerService>().InsertEntity(new Urger { TaskID = t2, FlowID = flow, UrgerFullID = "ORG.HR/u2.S", UrgerName = "李四", Content = "请尽快" });
             var page = controller.GetTaskList(Plan(10, Limit("@ID@ IN (SELECT @TaskID@ FROM @Urger@ WHERE @UrgerFullID@ LIKE '%/u2.S')")));
             Assert.Equal(t2, ((TaskMessageQuery)Assert.Single(page.Entities)).ID);
@@ -174,7 +176,8 @@ namespace VALRELIO.Workflow.Tests
             AddPerson("u3", "王五", "ORG.HR");
             Sql("INSERT INTO T_WF_PROCESS (F_PROCESS_CODE, F_PROCESS_NAME, F_MODULE_FULL_CODE, F_STATUS) VALUES ('P1', '请假', 'HR', 'Deployed')");
             Sql("INSERT INTO T_WF_PROCESS_VERSION (F_PROCESS_CODE, F_PROCESS_NAME, F_PROCESS_VER, F_STATUS, F_DEFINE) VALUES ('P1', '{\"zh-CN\":\"请假\"}', 1, 'Deployed', "
-                + "'<process id=\"P1\" version=\"1\"><startEvent id=\"s\"/><userTask id=\"a\" name=\"部门审批\" performer=\"ORG.HR/u2.S\"/><userTask id=\"b\" name=\"经理审批\" performer=\"ORG.HR/u3.S\"/>"
+                + "'<process id=\"P1\" version=\"1\"><startEvent id=\"s\"/><userTask id=\"a\" name=\"部门审批\" performer=\"ORG.HR/u2.S\"/><userTask id=\"b\" name=\"经理审批\" performer=\"ORG.HR/u3.S\" url=\"leave.aspx\" trigger=\"open\">"
+                + "<urlTemplate><ROOT><Days/></ROOT></urlTemplate><annotateTemplate>&lt;form/&gt;</annotateTemplate></userTask>"
                 + "<endEvent id=\"e\"/><sequenceFlow sourceRef=\"s\" targetRef=\"a\"/><sequenceFlow sourceRef=\"a\" targetRef=\"b\"/><sequenceFlow sourceRef=\"b\" targetRef=\"e\"/></process>')");
             string started = ServiceFactory.GetService<VALRELIO.Workflow.Processes.Services.IRuntimeService>().Start("P1", 0, "", "D1", null);
             Assert.Equal(new[] { started }, controller.getFlowID("HR", "D1", new[] { "Running" }));
@@ -187,7 +190,8 @@ namespace VALRELIO.Workflow.Tests
             TaskPortalQuery next = Assert.Single(portal.GetTaskListForPortal_SQL("todo", "u3.S", 0));
             Assert.True(portal.CanRecover((int)next.ID));
             Assert.Equal(0x0040, portal.GetOperCode(next.ID));
-            Assert.Null(portal.GetTaskURL((int)next.ID).url);
+            var url = portal.GetTaskURL((int)next.ID);
+            Assert.Equal("leave.aspx|<ROOT><Days /></ROOT>|open|<form/>", url.url + "|" + url.urlTemplate + "|" + url.trigger + "|" + portal.GetAnnotateTemplate((int)next.ID).template);
             Assert.Equal("Process", portal.GetTaskURL(int.Parse(started)).type);
             OrgDirectory.CurrentUserID = "u3";
             Assert.Equal(0x0002, new TaskMessageUIController().GetOperCode(next.ID));

@@ -99,6 +99,7 @@ namespace VALRELIO.Workflow.Tests
             long id = Save("a", "UI");
             Assert.True(controller.Delete(new TemplateObject.DeleteArgs { templateID = id }));
             Assert.Equal(0L, Sql("SELECT COUNT(*) FROM T_WF_TEMPLATE"));
+            Assert.NotEqual(id, Save("b", "UI"));
         }
 
         [Fact]

@@ -197,7 +197,7 @@ namespace VALRELIO.Workflow.Processes.Services
                 return false;
             }
             int processVerDeveloping = -1;
-            for (int i = processVersions.Count - 1; i >= 0; i--)
+            for (int i = 0; i < processVersions.Count; i++)
             {
                 if (processVersions[i].Status == Processes.Entities.ProcessVersionStatus.Developing)
                 {
