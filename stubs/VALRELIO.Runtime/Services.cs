@@ -314,6 +314,12 @@ namespace VALRELIO.Runtime.Biz.Service
             PersistentPropertyInfo list = parentInfo.GetProperty(listProperty);
             object key = parent.Get(parentInfo.KeyName);
             if (list == null || key == null) return new List<T>();
+            return Children<T>(list, key);
+        }
+
+        /// <summary>The rows of a List property: those of the linked entity whose link property holds the key.</summary>
+        private static List<T> Children<T>(PersistentPropertyInfo list, object key) where T : SimpleEntity
+        {
             Criteria criteria = new Criteria();
             criteria.SetFilter(Filter.Equal(list.LinkProperty, key));
             return Select<T>(MetadataHelper.Current.GetEntity(list.Link), criteria, 0, 0);
@@ -374,9 +380,7 @@ namespace VALRELIO.Runtime.Biz.Service
             foreach (PersistentPropertyInfo list in info.Properties.Where(p => p.DataType == "List"))
             {
                 PersistentEntityInfo child = MetadataHelper.Current.GetEntity(list.Link);
-                Criteria criteria = new Criteria();
-                criteria.SetFilter(Filter.Equal(list.LinkProperty, key));
-                foreach (SimpleEntity row in Select<SimpleEntity>(child, criteria, 0, 0)) Delete(child, row.Get(child.KeyName));
+                foreach (SimpleEntity row in Children<SimpleEntity>(list, key)) Delete(child, row.Get(child.KeyName));
             }
             SqlParameters parameters = new SqlParameters();
             Database.Execute("DELETE FROM " + info.TableName + " WHERE \"" + info.Key.ColumnName + "\" = " + parameters.Param(ToDb(info.Key, key)), parameters);
