@@ -71,8 +71,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             ProcessVersion processVersion = FlowRows.Version(id, version);
             ProcessDefine define = ProcessDefine.Parse(id, processVersion.Define);
             TaskActivity start = define.Start;
-            IList<TaskActivity> activities = control != null && control.Activities != null && control.Activities.Count > 0
-                ? control.Activities : define.Next(start.ID, "");
+            IList<TaskActivity> activities = TaskEngineService.Given(control) ? control.Activities : define.Next(start.ID, "");
             Actor creator = Actor.Current();
             TaskRow flow = FlowRows.NewFlow(processVersion, name, data, creator);
             TaskRow startRow = FlowRows.NewTask(flow, define, flow.ID, start, creator.FullID, creator);

@@ -118,9 +118,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
                 origin = FlowRows.Tasks.GetEntity(origin.ParentID);
             if (origin == null || origin.Kind != TaskKind.Task)
                 throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.CANNOT_BACK, id);
-            TaskActivity activity = new TaskActivity() { ID = origin.UnitCode, Name = origin.UnitName, Type = origin.UnitType };
-            activity.Executors.Add(origin.ExecutorFullID);
-            return new TaskControl() { TaskID = id, Remark = remark, Result = result, Activities = new List<TaskActivity>() { activity } };
+            return new TaskControl() { TaskID = id, Remark = remark, Result = result, Activities = FlowRows.Activities(new TaskRow[] { origin }) };
         }
 
         /// <summary>
@@ -280,7 +278,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             return FlowRows.ToTask(task, null);
         }
 
-        private static bool Given(TaskControl control)
+        internal static bool Given(TaskControl control)
         {
             return control != null && control.Activities != null && control.Activities.Count > 0;
         }
