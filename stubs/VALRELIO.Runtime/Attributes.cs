@@ -7,7 +7,7 @@ namespace VALRELIO.Runtime.Core.Loaders
 {
     public enum MetadataRuntimeType
     {
-        None, Native, Service, SERVICE = Service, System, Debug, Entity, Enum, EnumType, Metadata, MetadataRuntime,
+        None, Native, Service, System, Debug, Entity, Enum, EnumType, Metadata, MetadataRuntime,
         Model, Runtime, TypeForm, UI, UIController, User, VALRELIOEnum, VALRELIO_Entity, WebUI, BackLogic, BusinessEntity
     }
 

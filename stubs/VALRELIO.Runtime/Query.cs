@@ -39,8 +39,9 @@ namespace VALRELIO.Runtime.Biz.Query
             string pattern = mode == MatchMode.Exact ? value : mode == MatchMode.Start ? value + "%" : mode == MatchMode.End ? "%" + value : "%" + value + "%";
             return new Filter(property, FilterOperator.Like, pattern) { CultureKey = cultureKey };
         }
-        /// <summary>A raw SQL condition.</summary>
-        public static Filter Sql(string condition) { return new Filter(null, FilterOperator.Sql, condition); }
+        /// <summary>A raw SQL condition; with values, its {0}, {1}, ... stand for them, passed as parameters.</summary>
+        public static Filter Sql(string condition, IList<string> values = null) { return new Filter(null, FilterOperator.Sql, condition) { sqlValues = values }; }
+        private IList<string> sqlValues;
         public static GroupFilter Group(GroupFilterType type) { return new GroupFilter(type); }
 
         public static Filter operator &(Filter a, Filter b) { return Join(GroupFilterType.And, a, b); }
@@ -57,7 +58,7 @@ namespace VALRELIO.Runtime.Biz.Query
 
         internal virtual string ToSql(PersistentEntityInfo entity, SqlParameters parameters)
         {
-            if (Op == FilterOperator.Sql) return "(" + Value + ")";
+            if (Op == FilterOperator.Sql) return "(" + (sqlValues == null ? Value : string.Format((string)Value, sqlValues.Select(parameters.Param).ToArray())) + ")";
             PersistentPropertyInfo property = entity.GetProperty(PropertyName);
             if (property == null || property.ColumnName == null)
                 throw new ArgumentException(string.Format("{0} has no property {1}", entity.Name, PropertyName));

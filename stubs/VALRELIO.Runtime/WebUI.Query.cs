@@ -13,12 +13,14 @@ namespace VALRELIO.Runtime.WebUI.Query
 {
     public enum OpType { Equal, NotEqual, Like, IsNull, IsNotNull, Limit }
 
-    /// <summary>A condition on a property; a Limit filter's Value is a raw SQL condition.</summary>
+    /// <summary>A condition on a property; a Limit filter's Value is a raw SQL condition, whose {0}, {1}, ...
+    /// stand for its Values, passed as parameters.</summary>
     public class QueryFilter
     {
         public string Name { get; set; }
         public OpType Op { get; set; }
         public string Value { get; set; }
+        public List<string> Values { get; set; }
     }
 
     /// <summary>A property the page shows (RelationPath set for a property reached through a reference).</summary>
@@ -64,7 +66,7 @@ namespace VALRELIO.Runtime.WebUI.Query
                 case OpType.Like: return Filter.Like(f.Name, f.Value, null, MatchMode.Anywhere);
                 case OpType.IsNull: return Filter.IsNull(f.Name);
                 case OpType.IsNotNull: return Filter.IsNotNull(f.Name);
-                default: return Filter.Sql(f.Value);
+                default: return Filter.Sql(f.Value, f.Values);
             }
         }
     }

@@ -287,7 +287,7 @@ namespace VALRELIO.Workflow.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, versions.GetProcessPathWayPngById(new ProcessVersionObject.GetProcessPathWayPngByIdArgs { processVersionID = saved.VersionID }).Content);
             var png = versions.GetProcessPngByCode(new ProcessVersionObject.GetProcessPngByCodeArgs { ProcessCode = saved.ProcessCode });
             Assert.Equal(new byte[] { 1, 2, 3 }, png.Content);
-            Assert.Equal("image/jpeg", png.MimeType);
+            Assert.Equal("image/png", png.MimeType);
         }
 
         [Fact]

@@ -296,6 +296,7 @@ namespace VALRELIO.Workflow.Tests
             Assert.Equal(0L, Sql("SELECT COUNT(*) FROM T_WF_TASK"));
             Assert.Equal("", tasks.Delete(null, Start("D2")));
             Assert.NotEqual("", tasks.Delete(null, "999"));
+            Assert.NotEqual("", tasks.Delete("", "abc"));
         }
 
         [Fact]

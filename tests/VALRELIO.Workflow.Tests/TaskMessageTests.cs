@@ -97,6 +97,10 @@ namespace VALRELIO.Workflow.Tests
             var can = controller.GetTaskCanProcess((int)t2);
             Assert.Equal(new[] { 1, 1, 1 }, new[] { can.canProcess, can.canCallback, can.freeTask });
             Assert.Equal(0x0002 | 0x0040, controller.GetOperCode(t2));
+            can = controller.GetTaskCanProcess((int)flow);
+            Assert.Equal(new[] { 0, 1, 0 }, new[] { can.canProcess, can.canCallback, can.freeTask });
+            Sql("INSERT INTO T_SYS_ORG (F_ID, F_NAME, F_FULL_ID, F_KIND, F_TREE_KIND) VALUES ('u1@FIN', '张三', 'ORG.FIN/u1.S', 'Person', 'Org')");
+            Assert.Equal("'ORG.FIN','ORG.FIN/u1.S','ORG.HR','ORG.HR/u1.S','u1.S'", controller.GetUserInfo().OrgFilter);
             OrgDirectory.CurrentUserID = "u2";
             can = new TaskMessageUIController().GetTaskCanProcess((int)t2);
             Assert.Equal(new[] { 0, 0 }, new[] { can.canProcess, can.canCallback });
@@ -146,6 +150,8 @@ namespace VALRELIO.Workflow.Tests
             ServiceFactory.GetService<IUrgerService>().InsertEntity(new Urger { TaskID = t2, FlowID = flow, UrgerFullID = "ORG.HR/u2.S", UrgerName = "李四", Content = "请尽快" });
             var page = controller.GetTaskList(Plan(10, Limit("@ID@ IN (SELECT @TaskID@ FROM @Urger@ WHERE @UrgerFullID@ LIKE '%/u2.S')")));
             Assert.Equal(t2, ((TaskMessageQuery)Assert.Single(page.Entities)).ID);
+            Assert.Equal(3, controller.GetTaskListCount(Plan(0, Limit("@ExecutorFullID@ IN (" + controller.GetUserInfo().OrgFilter + ") AND @Name@ <> 'O''Neil'"))));
+            Assert.Contains("T_SYS_ORG", Assert.ThrowsAny<Exception>(() => controller.GetTaskListCount(Plan(0, Limit("@ID@ IN (SELECT F_PARENT_ID FROM T_SYS_ORG)")))).Message);
         }
 
         [Fact]
@@ -167,7 +173,7 @@ namespace VALRELIO.Workflow.Tests
                 controller.GetTaskListCountForGXT_SQL("todoandread", null, "\"HR\""));
             Assert.Equal(new[] { "请假-11" }, controller.GetTaskListForPortal_SQL("todoandread", null, 1).Select(t => t.Name));
             Assert.Equal(new[] { "请假-9" }, controller.GetTaskListForPortal_SQL("processed", "u1.S", 0).Select(t => t.Name));
-            Assert.Empty(controller.GetTaskListForPortal_SQL("todo", "u2.S", 0));
+            Assert.Contains("其他用户", Assert.ThrowsAny<Exception>(() => controller.GetTaskListForPortal_SQL("todo", "u2.S", 0)).Message);
         }
 
         [Fact]
@@ -187,7 +193,9 @@ namespace VALRELIO.Workflow.Tests
             TaskMessageUIController portal = new TaskMessageUIController();
             Assert.Equal(new[] { "部门审批|Finished|同意" }, portal.GetTaskListForPortal_SQL("processed", null, 0).Select(t => t.Content + "|" + t.Status + "|" + t.Result));
             Assert.Empty(portal.GetTaskListForPortal_SQL("todo", null, 0));
-            TaskPortalQuery next = Assert.Single(portal.GetTaskListForPortal_SQL("todo", "u3.S", 0));
+            OrgDirectory.CurrentUserID = "u3";
+            TaskPortalQuery next = Assert.Single(new TaskMessageUIController().GetTaskListForPortal_SQL("todo", "u3.S", 0));
+            OrgDirectory.CurrentUserID = "u2";
             Assert.True(portal.CanRecover((int)next.ID));
             Assert.Equal(0x0040, portal.GetOperCode(next.ID));
             var url = portal.GetTaskURL((int)next.ID);
@@ -204,6 +212,7 @@ namespace VALRELIO.Workflow.Tests
             contents.DeleteEntity(t2);
             Assert.Contains("任务已被删除", Assert.ThrowsAny<Exception>(() => controller.GetTaskURL((int)t2)).Message);
             Assert.Contains("任务已被删除", Assert.ThrowsAny<Exception>(() => controller.GetAnnotate((int)t2)).Message);
+            Assert.Contains("任务已被删除", Assert.ThrowsAny<Exception>(() => controller.GetTaskCanProcess((int)t2)).Message);
         }
 
         [Fact]

@@ -2,7 +2,7 @@ namespace VALRELIO.Workflow.Processes.Services
 {
     using VALRELIO.Runtime.Core.Loaders;
 
-    [Business("VALRELIO.Workflow.Processes.Repository", MetadataRuntimeType.SERVICE)]
+    [Business("VALRELIO.Workflow.Processes.Repository", MetadataRuntimeType.Service)]
     public class RepositoryService : AbstractRepositoryService
     {
         public RepositoryService()

@@ -12,7 +12,7 @@ namespace VALRELIO.Workflow.Processes.Services
         [GeneratedAttribute]
         protected override TaskControl StartQuery(string id, int version, string name, string data)
         {
-            return _service.GetProcessService().StartQueryEx(id, version, "", data);
+            return _service.GetProcessService().StartQueryEx(id, version, name, data);
         }
 
         [GeneratedAttribute]

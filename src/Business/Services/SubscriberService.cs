@@ -2,7 +2,7 @@ namespace VALRELIO.Workflow.Processes.Services
 {
     using VALRELIO.Runtime.Core.Loaders;
 
-    [Business("VALRELIO.Workflow.Processes.Subscriber", MetadataRuntimeType.SERVICE)]
+    [Business("VALRELIO.Workflow.Processes.Subscriber", MetadataRuntimeType.Service)]
     public class SubscriberService : Processes.Services.AbstractSubscriberService
     {
         protected SubscriberService() : 

@@ -29,9 +29,9 @@ namespace VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result
                 for (int m = 0; m < strTmpF.Length; m++)
                 {
                     temptorg = temptorg + (temptorg == "" ? "" : strSpliter) + strTmpF[m];
-                    if (strSearched.IndexOf("," + strTmpF[m] + ",") == -1)
+                    if (strSearched.IndexOf("," + temptorg + ",") == -1)
                     {
-                        strSearched += strTmpF[m] + ",";
+                        strSearched += temptorg + ",";
                         sWorkflowOrgFilter += (sWorkflowOrgFilter == "" ? ("'") : ",'") + temptorg + "'";
                     }
 

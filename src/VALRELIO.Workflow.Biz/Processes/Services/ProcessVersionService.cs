@@ -592,7 +592,7 @@ namespace VALRELIO.Workflow.Processes.Services
 			return new VALRELIOHttpFile() 
             {
 				Content = version.Png,
-				MimeType = "image/jpeg"
+				MimeType = "image/png"
 			};
 		}
 
@@ -609,7 +609,7 @@ namespace VALRELIO.Workflow.Processes.Services
 				});
 				EntityServiceUtils.ExpandLobProperties(service.DataSourceName, version, "Png");
 				result.Content = version.Png;
-				result.MimeType = "image/jpeg";
+				result.MimeType = "image/png";
 			}
 			catch
 			{

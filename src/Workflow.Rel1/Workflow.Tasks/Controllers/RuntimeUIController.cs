@@ -128,14 +128,15 @@ namespace VALRELIO.Workflow.Tasks.Controllers {
                     ds = GSqlDataAccess.SelectDataSet(WorkflowSqlHelper.DataAccessName, sql);
                     errText = string.Format("没有找到要删除的任务，任务ID: {0}。", taskID);
                     flowID = ds.Tables[0].Rows[0]["F_FLOW_ID"].ToString();
+                    errText = "";
                 }
 
                 sql = string.Format("DELETE FROM T_WF_TASK WHERE F_FLOW_ID={0}", long.Parse(flowID));
                 iRet = GSqlDataAccess.ExecuteNonQuery(WorkflowSqlHelper.DataAccessName, sql);
                 return iRet > 0 ? "" : "没有找到要删除的流程实例和任务。";
             }
-            catch {
-                return errText;
+            catch (Exception e) {
+                return String.IsNullOrEmpty(errText) ? e.Message : errText;
             }
         }
 

@@ -59,13 +59,13 @@ namespace VALRELIO.Workflow.Processes.Services
             if (Args.getSystem)
             {
                 GroupFilter glb = Filter.Group(GroupFilterType.Or);
-                glb.AddFilter(Filter.Like("ModuleFullCode", Args.moduleFullCode + "%"));
+                glb.AddFilter(Filter.Equal("ModuleFullCode", Args.moduleFullCode) | Filter.Like("ModuleFullCode", Args.moduleFullCode + ".%"));
                 glb.AddFilter(Filter.IsNull("ModuleFullCode"));
                 groupFilter.AddFilter(glb);
             }
             else
             {
-                groupFilter.AddFilter(Filter.Like("ModuleFullCode", Args.moduleFullCode + "%"));
+                groupFilter.AddFilter(Filter.Equal("ModuleFullCode", Args.moduleFullCode) | Filter.Like("ModuleFullCode", Args.moduleFullCode + ".%"));
             }
             if (!string.IsNullOrEmpty(Args.PagerSearch.searchKeyWord))
                 groupFilter.AddFilter(Filter.Like("Name", Args.PagerSearch.searchKeyWord, null, MatchMode.Anywhere));

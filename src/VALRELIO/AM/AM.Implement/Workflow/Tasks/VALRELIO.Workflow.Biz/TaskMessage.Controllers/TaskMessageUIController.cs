@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Linq;
+using System.Text.RegularExpressions;
 using VALRELIO.Runtime.WebUI.Controllers;
 using VALRELIO.Runtime.WebUI.Direct;
 using VALRELIO.Runtime.WebUI.Query;
@@ -225,12 +226,16 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
 
             ITaskService taskservice = ServiceFactory.GetService<ITaskService>();
             Task task = taskservice.GetEntity(iTaskID);
+            if (task == null)
+            {
+                throw new VALRELIOBizException(null, "任务已被删除，不能进行操作。");
+            }
             VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result.CanOperation result = new VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result.CanOperation();
 
 
             if (task.Status == TaskStatus.Running)
             {
-                if (task.ExecutorFullID != null && task.ExecutorFullID.IndexOf(userdata) > -1 || orgdata.IndexOf(task.ExecutorFullID) > -1)
+                if (task.ExecutorFullID != null && (task.ExecutorFullID.IndexOf(userdata) > -1 || orgdata.IndexOf(task.ExecutorFullID) > -1))
                 { result.canProcess = 1; }
             }
 
@@ -379,13 +384,17 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         {
             ITaskService taskservice = ServiceFactory.GetService<ITaskService>();
             Task task = taskservice.GetEntity(iTaskID);
+            if (task == null)
+            {
+                throw new VALRELIOBizException(null, "任务已被删除，不能进行操作。");
+            }
             task.Result = sResult;
-            task.Remark = sRemark.Length > 32 ? sRemark.Substring(0, 32) : sRemark;
+            task.Remark = sRemark != null && sRemark.Length > 32 ? sRemark.Substring(0, 32) : sRemark;
             taskservice.UpdateEntity(task);
 
             ITaskContentService TaskContentService = ServiceFactory.GetService<ITaskContentService>();
             TaskContent content = TaskContentService.GetEntity(iTaskID);
-            content.Remark = sRemark.Length > 127 ? sRemark.Substring(0, 127) : sRemark;
+            content.Remark = sRemark != null && sRemark.Length > 127 ? sRemark.Substring(0, 127) : sRemark;
             TaskContentService.UpdateEntity(content);
         }
         #endregion
@@ -498,6 +507,10 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
                         //转换催办字段
                         filter.Value = GetColumnFromProperty(filter.Value, entityInfoUrger);
                         filter.Value = filter.Value.Replace("@Urger@", "T_WF_URGER");
+
+                        //字符串作为参数，其余只能是任务和催办的字段、表名、运算符和关键字
+                        filter.Values = new List<string>();
+                        filter.Value = GetLimitSql(filter.Value, filter.Values, entityInfo, entityInfoUrger);
                     }
                 }
             }
@@ -529,6 +542,32 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
                 strProperty = strProperty.Replace("@" + info.Name + "@", info.ColumnName);
             }
             return strProperty;
+        }
+
+        private static readonly Regex LimitToken = new Regex(@"\G(?:\s+|'(?:[^']|'')*'|\d+(?:\.\d+)?|[A-Za-z_][A-Za-z0-9_]*|<>|!=|<=|>=|[=<>(),])");
+        private static readonly string[] LimitWords = { "T_WF_TASK", "T_WF_URGER", "AND", "OR", "NOT", "IN", "IS", "NULL", "LIKE", "BETWEEN", "EXISTS", "SELECT", "DISTINCT", "FROM", "WHERE" };
+
+        private static string GetLimitSql(string condition, List<string> values, params IPersistentEntityInfo[] entityInfos)
+        {
+            StringBuilder sql = new StringBuilder();
+            for (int at = 0; at < condition.Length; )
+            {
+                Match token = LimitToken.Match(condition, at);
+                string text = token.Value;
+                if (!token.Success || (char.IsLetter(text[0]) || text[0] == '_') && !LimitWords.Contains(text.ToUpper())
+                    && !entityInfos.Any(info => info.Properties.Any(p => string.Equals(p.ColumnName, text, StringComparison.OrdinalIgnoreCase))))
+                {
+                    throw new VALRELIOBizException(null, "查询条件无效：" + condition.Substring(at));
+                }
+                if (text[0] == '\'')
+                {
+                    values.Add(text.Substring(1, text.Length - 2).Replace("''", "'"));
+                    text = "{" + (values.Count - 1) + "}";
+                }
+                sql.Append(text);
+                at += token.Length;
+            }
+            return sql.ToString();
         }
 
         private static string EscapeSqlValue(string value)
@@ -618,7 +657,7 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             if (!string.IsNullOrEmpty(sCollAppModuleSign))
             {
                 sCollAppModuleSign = sCollAppModuleSign.Replace('"', ' ');
-                result.AppendFormat("CollAppModuleSign=\"{0}\" ", sCollAppModuleSign.Trim());
+                result.AppendFormat("CollAppModuleSign=\"{0}\" ", System.Security.SecurityElement.Escape(sCollAppModuleSign.Trim()));
             }
             result.Append(" errorMessage=\"\" /></result>");
 
@@ -659,6 +698,8 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             if (!string.IsNullOrEmpty(sUserData))
             {
                 orgdata = sUserData;
+                if (sUserData != new VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result.UserInfo().UserData)
+                    throw new VALRELIOBizException(null, "不能查看其他用户的任务。");
             }
             else
             {
