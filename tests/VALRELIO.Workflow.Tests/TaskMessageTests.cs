@@ -213,6 +213,8 @@ namespace VALRELIO.Workflow.Tests
             Assert.Contains("任务已被删除", Assert.ThrowsAny<Exception>(() => controller.GetTaskURL((int)t2)).Message);
             Assert.Contains("任务已被删除", Assert.ThrowsAny<Exception>(() => controller.GetAnnotate((int)t2)).Message);
             Assert.Contains("任务已被删除", Assert.ThrowsAny<Exception>(() => controller.GetTaskCanProcess((int)t2)).Message);
+            Assert.Contains("任务已被删除", Assert.ThrowsAny<Exception>(() => controller.GetAnnotateTemplate((int)t2)).Message);
+            Assert.Contains("任务已被删除", Assert.ThrowsAny<Exception>(() => controller.GetOperCode(t2)).Message);
         }
 
         [Fact]

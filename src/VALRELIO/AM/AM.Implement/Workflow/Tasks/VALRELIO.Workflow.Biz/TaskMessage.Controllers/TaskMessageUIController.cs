@@ -339,6 +339,10 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         {
             ITaskContentService TaskContentService = ServiceFactory.GetService<ITaskContentService>();
             TaskContent content = TaskContentService.GetEntity(iTaskID);
+            if (content == null)
+            {
+                throw new VALRELIOBizException(null, "任务已被删除，不能进行操作。");
+            }
 
 
             return new VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result.AnnotateTemplate()
@@ -411,6 +415,10 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         {
             IQueryEntityService service = (IQueryEntityService)ServiceFactory.GetService(typeof(TaskMessageQuery));
             TaskMessageQuery task = (TaskMessageQuery)service.GetEntity(iTaskID);
+            if (task == null)
+            {
+                throw new VALRELIOBizException(null, "任务已被删除，不能进行操作。");
+            }
 
             return getOperCode(task);
         }
