@@ -25,8 +25,7 @@ namespace VALRELIO.Workflow.Orgs.Services
 		[Generated]
 		OrgObject[] ITreeService.GetTreeKinds(TreeObject.GetTreeKindsArgs Args)
 		{
-			var RESULT = GetTreeKinds(Args);
-			return RESULT;
+			return GetTreeKinds(Args);
 		}
 
 		[Generated]
@@ -35,8 +34,7 @@ namespace VALRELIO.Workflow.Orgs.Services
 		[Generated]
 		OrgObject[] ITreeService.GetChildren(TreeObject.GetChildrenArgs Args)
 		{
-			var RESULT = GetChildren(Args);
-			return RESULT;
+			return GetChildren(Args);
 		}
 
 		[Generated]
@@ -45,8 +43,7 @@ namespace VALRELIO.Workflow.Orgs.Services
 		[Generated]
 		OrgObject[] ITreeService.Find(TreeObject.FindArgs Args)
 		{
-			var RESULT = Find(Args);
-			return RESULT;
+			return Find(Args);
 		}
 
 		[Generated]
@@ -55,8 +52,7 @@ namespace VALRELIO.Workflow.Orgs.Services
 		[Generated]
 		OrgObject[] ITreeService.GetLeaderDeptList(TreeObject.GetLeaderDeptListArgs Args)
 		{
-			var RESULT = GetLeaderDeptList(Args);
-			return RESULT;
+			return GetLeaderDeptList(Args);
 		}
 
 		#endregion Actions

@@ -57,15 +57,13 @@ namespace VALRELIO.Workflow.ProcessInstances.Services
         [Generated()]
         MetadataObject.EnumDataType[] IRuntimeService.GetAllTaskStatus(RuntimeObject.GetAllTaskStatusArgs Args)
         {
-            var __result__ = GetAllTaskStatus(Args);
-            return __result__;
+            return GetAllTaskStatus(Args);
         }
 
         [Generated()]
 		VALRELIO.Runtime.Biz.Service.IPagedList<VALRELIO.Workflow.ProcessInstances.Entities.ProcessInstanceQuery> IRuntimeService.QueryInstance(RuntimeObject.QueryInstanceArgs Args)
 		{
-            var __result__ = QueryInstance(Args);
-            return __result__;
+            return QueryInstance(Args);
         }
 
         [Generated()]

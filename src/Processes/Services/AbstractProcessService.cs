@@ -85,80 +85,67 @@ namespace VALRELIO.Workflow.Processes.Services
 		[Generated]
 		IPagedList<ProcessQuery> IProcessService.Query(QueryArgs Args)
 		{
-			var mout = Query(Args);
-			return mout;
+			return Query(Args);
 		}
 		[Generated]
 		bool IProcessService.Delete(DeleteArgs Args)
 		{
-			var mout = Delete(Args);
-			return mout;
+			return Delete(Args);
 		}
 		[Generated]
 		CheckAndDeployResult IProcessService.CheckAndDeploy(CheckAndDeployArgs Args)
 		{
-			var mout = CheckAndDeploy(Args);
-			return mout;
+			return CheckAndDeploy(Args);
 		}
 		[Generated]
 		bool IProcessService.Deploy(DeployOption Args)
 		{
-			var mout = Deploy(Args);
-			return mout;
+			return Deploy(Args);
 		}
 		[Generated]
 		CheckAndDisableResult IProcessService.CheckAndDisable(CheckAndDisableArgs Args)
 		{
-			var mout = CheckAndDisable(Args);
-			return mout;
+			return CheckAndDisable(Args);
 		}
 		[Generated]
 		bool IProcessService.Disable(DisableOption data)
 		{
-			var mout = Disable(data);
-			return mout;
+			return Disable(data);
 		}
 		[Generated]
 		EnumDataType[] IProcessService.GetAllProcessStatus(GetAllProcessStatusArgs Args)
 		{
-			var mout = GetAllProcessStatus(Args);
-			return mout;
+			return GetAllProcessStatus(Args);
 		}
 		[Generated]
 		Process IProcessService.GetProcessByCode(GetProcessByCodeArgs Args)
 		{
-			var mout = GetProcessByCode(Args);
-			return mout;
+			return GetProcessByCode(Args);
 		}
 		[Generated]
 		string IProcessService.GetProcessNameById(GetProcessNameByIdArgs Args)
 		{
-			var mout = GetProcessNameById(Args);
-			return mout;
+			return GetProcessNameById(Args);
 		}
 		[Generated]
 		bool IProcessService.IsRepeatProcessCode(IsRepeatProcessCodeArgs Args)
 		{
-			var mout = IsRepeatProcessCode(Args);
-			return mout;
+			return IsRepeatProcessCode(Args);
 		}
 		[Generated]
 		string[] IProcessService.GetNextProcessCode(GetNextProcessCodeArgs Args)
 		{
-			var mout = GetNextProcessCode(Args);
-			return mout;
+			return GetNextProcessCode(Args);
 		}
 		[Generated]
 		QueryEnabledProcessResult[] IProcessService.QueryEnabledProcess(QueryEnabledProcessArgs Args)
 		{
-			var mout = QueryEnabledProcess(Args);
-			return mout;
+			return QueryEnabledProcess(Args);
 		}
 		[Generated]
 		bool IProcessService.ProcessUnUpSet(ProcessUnUpSetArgs Args)
 		{
-			var mout = ProcessUnUpSet(Args);
-			return mout;
+			return ProcessUnUpSet(Args);
 		}
 		[Generated]
 		void IProcessService.UpdateProcessKind(UpdateProcessKindArgs Args)
@@ -173,14 +160,12 @@ namespace VALRELIO.Workflow.Processes.Services
 		[Generated]
 		GetProcessStatusByCodeResult IProcessService.GetProcessStatusByCode(GetProcessStatusByCodeArgs Args)
 		{
-			var mout = GetProcessStatusByCode(Args);
-			return mout;
+			return GetProcessStatusByCode(Args);
 		}
 		[Generated]
 		GetProcessStatusByBizResult[] IProcessService.GetProcessStatusByBiz(GetProcessStatusByBizArgs Args)
 		{
-			var mout = GetProcessStatusByBiz(Args);
-			return mout;
+			return GetProcessStatusByBiz(Args);
 		}
 		#endregion
 	}

@@ -18,8 +18,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             IPagedList<Ent.ProcessVersionQuery> IProcessVersionService.Query(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.QueryArgs Args)
             {
-                IPagedList<Ent.ProcessVersionQuery> returnValue = Query(Args);
-                return returnValue;
+                return Query(Args);
             }
 
             /// <summary>
@@ -28,8 +27,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             IPagedList<Ent.ProcessVersionCountQuery> IProcessVersionService.QueryAndInstanceCount(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.QueryArgs Args)
             {
-                IPagedList<Ent.ProcessVersionCountQuery> returnValue = QueryAndInstanceCount(Args);
-                return returnValue;
+                return QueryAndInstanceCount(Args);
             }
 
             /// <summary>
@@ -38,8 +36,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.ProcessVersionSaveResult IProcessVersionService.Save(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.SaveArgs Args)
             {
-                VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.ProcessVersionSaveResult returnValue = Save(Args);
-                return returnValue;
+                return Save(Args);
             }
 
             /// <summary>
@@ -48,8 +45,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             bool IProcessVersionService.Delete(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.DeleteArgs Args)
             {
-                bool returnValue = Delete(Args);
-                return returnValue;
+                return Delete(Args);
             }
 
             /// <summary>
@@ -58,8 +54,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessXmlAndNextCodeResult IProcessVersionService.GetProcessXmlAndNextCode(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessXmlAndNextCodeArgs Args)
             {
-                VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessXmlAndNextCodeResult returnValue = GetProcessXmlAndNextCode(Args);
-                return returnValue;
+                return GetProcessXmlAndNextCode(Args);
             }
 
             /// <summary>
@@ -68,8 +63,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.ProcessPathResult[] IProcessVersionService.GetProcessPathWayById(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessPathWayByIdArgs Args)
             {
-                VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.ProcessPathResult[] returnValue = GetProcessPathWayById(Args);
-                return returnValue;
+                return GetProcessPathWayById(Args);
             }
 
             /// <summary>
@@ -78,8 +72,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             VALRELIOHttpFile IProcessVersionService.GetProcessPathWayPngById(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessPathWayPngByIdArgs Args)
             {
-                VALRELIOHttpFile returnValue = GetProcessPathWayPngById(Args);
-                return returnValue;
+                return GetProcessPathWayPngById(Args);
             }
 
             /// <summary>
@@ -88,8 +81,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             VALRELIOHttpFile IProcessVersionService.GetProcessPngByCode(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessPngByCodeArgs Args)
             {
-                VALRELIOHttpFile returnValue = GetProcessPngByCode(Args);
-                return returnValue;
+                return GetProcessPngByCode(Args);
             }
 
             /// <summary>
@@ -98,8 +90,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject.EnumDataType[] IProcessVersionService.GetAllProcessVersionStatus(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetAllProcessVersionStatusArgs Args)
             {
-                VALRELIO.Workflow.Biz.Processes.JsonDataType.MetadataObject.EnumDataType[] returnValue = GetAllProcessVersionStatus(Args);
-                return returnValue;
+                return GetAllProcessVersionStatus(Args);
             }
 
             /// <summary>
@@ -108,8 +99,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             VALRELIO.Workflow.Processes.Entities.ProcessVersion IProcessVersionService.GetProcessVersionByCode(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessVersionByCodeArgs Args)
             {
-                VALRELIO.Workflow.Processes.Entities.ProcessVersion returnValue = GetProcessVersionByCode(Args);
-                return returnValue;
+                return GetProcessVersionByCode(Args);
             }
 
             /// <summary>
@@ -118,8 +108,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             bool IProcessVersionService.IsRepeatProcessVersion(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.IsRepeatProcessVersionArgs Args)
             {
-                bool returnValue = IsRepeatProcessVersion(Args);
-                return returnValue;
+                return IsRepeatProcessVersion(Args);
             }
 
             /// <summary>
@@ -128,8 +117,7 @@ namespace VALRELIO.Workflow.Processes.Services
             [Generated]
             int[] IProcessVersionService.GetNextProcessVersion(VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetNextProcessVersionArgs Args)
             {
-                int[] returnValue = GetNextProcessVersion(Args);
-                return returnValue;
+                return GetNextProcessVersion(Args);
             }
     }
 }

@@ -97,176 +97,151 @@ namespace VALRELIO.Workflow.Processes.Services
         [GeneratedAttribute]
         TaskControl IRuntimeService.StartQuery(string id, int version, string name, string data)
         {
-            var result = this.StartQuery(id, version, name, data);
-            return result;
+            return this.StartQuery(id, version, name, data);
         }
 
         [GeneratedAttribute]
         string IRuntimeService.Start(string id, int version, string name, string data, TaskControl control)
         {
-            var result = this.Start(id, version, name, data, control);
-            return result;
+            return this.Start(id, version, name, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.StartEx(string id, int version, string name, string data, TaskControl control)
         {
-            var result = this.StartEx(id, version, name, data, control);
-            return result;
+            return this.StartEx(id, version, name, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.StartAndAdvance(string id, int version, string name, string data)
         {
-            var result = this.StartAndAdvance(id, version, name, data);
-            return result;
+            return this.StartAndAdvance(id, version, name, data);
         }
 
         [GeneratedAttribute]
         TaskControl IRuntimeService.AbortQuery(string id, string remark, string result)
         {
-            var result2 = this.AbortQuery(id, remark, result);
-            return result2;
+            return this.AbortQuery(id, remark, result);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.Abort(string piID, TaskControl control)
         {
-            var result = this.Abort(piID, control);
-            return result;
+            return this.Abort(piID, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.AbortByData(string id, int version, string data, TaskControl control)
         {
-            var result = this.AbortByData(id, version, data, control);
-            return result;
+            return this.AbortByData(id, version, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.AbortByData2(string entity, string data, TaskControl control)
         {
-            var result = this.AbortByData2(entity, data, control);
-            return result;
+            return this.AbortByData2(entity, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.RealAbort(string id, string remark, string result, TaskControl control)
         {
-            var result2 = this.RealAbort(id, remark, result, control);
-            return result2;
+            return this.RealAbort(id, remark, result, control);
         }
 
         [GeneratedAttribute]
         TaskControl IRuntimeService.PauseQuery(string id, string remark, string result)
         {
-            var result2 = this.PauseQuery(id, remark, result);
-            return result2;
+            return this.PauseQuery(id, remark, result);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.Pause(string piID, TaskControl control)
         {
-            var result = this.Pause(piID, control);
-            return result;
+            return this.Pause(piID, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.PauseByData(string id, int version, string data, TaskControl control)
         {
-            var result = this.PauseByData(id, version, data, control);
-            return result;
+            return this.PauseByData(id, version, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.PauseByData2(string entity, string data, TaskControl control)
         {
-            var result = this.PauseByData2(entity, data, control);
-            return result;
+            return this.PauseByData2(entity, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.RealPause(string id, string remark, string result, TaskControl control)
         {
-            var result2 = this.RealPause(id, remark, result, control);
-            return result2;
+            return this.RealPause(id, remark, result, control);
         }
 
         [GeneratedAttribute]
         TaskControl IRuntimeService.PlayQuery(string id, string remark, string result)
         {
-            var result2 = this.PlayQuery(id, remark, result);
-            return result2;
+            return this.PlayQuery(id, remark, result);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.Play(string piID, TaskControl control)
         {
-            var result = this.Play(piID, control);
-            return result;
+            return this.Play(piID, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.PlayByData(string id, int version, string data, TaskControl control)
         {
-            var result = this.PlayByData(id, version, data, control);
-            return result;
+            return this.PlayByData(id, version, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.PlayByData2(string entity, string data, TaskControl control)
         {
-            var result = this.PlayByData2(entity, data, control);
-            return result;
+            return this.PlayByData2(entity, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.RealPlay(string id, string remark, string result, TaskControl control)
         {
-            var result2 = this.RealPlay(id, remark, result, control);
-            return result2;
+            return this.RealPlay(id, remark, result, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.Delete(string piID, TaskControl control)
         {
-            var result = this.Delete(piID, control);
-            return result;
+            return this.Delete(piID, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.DeleteByData(string id, int version, string data, TaskControl control)
         {
-            var result = this.DeleteByData(id, version, data, control);
-            return result;
+            return this.DeleteByData(id, version, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.DeleteByData2(string entity, string data, TaskControl control)
         {
-            var result = this.DeleteByData2(entity, data, control);
-            return result;
+            return this.DeleteByData2(entity, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.Refresh(string piID, TaskControl control)
         {
-            var result = this.Refresh(piID, control);
-            return result;
+            return this.Refresh(piID, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.RefreshByData(string id, int version, string data, TaskControl control)
         {
-            var result = this.RefreshByData(id, version, data, control);
-            return result;
+            return this.RefreshByData(id, version, data, control);
         }
 
         [GeneratedAttribute]
         Task IRuntimeService.RefreshByData2(string entity, string data, TaskControl control)
         {
-            var result = this.RefreshByData2(entity, data, control);
-            return result;
+            return this.RefreshByData2(entity, data, control);
         }
     }
 }

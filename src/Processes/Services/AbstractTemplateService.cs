@@ -41,50 +41,43 @@ namespace VALRELIO.Workflow.Processes.Services
         [GeneratedAttribute]
         IPagedList<TemplateQuery> ITemplateService.Query(QueryArgs Args)
         {
-            var result = this.Query(Args);
-            return result;
+            return this.Query(Args);
         }
 
         [GeneratedAttribute]
         bool ITemplateService.Delete(DeleteArgs Args)
         {
-            var result = this.Delete(Args);
-            return result;
+            return this.Delete(Args);
         }
 
         [GeneratedAttribute]
         long ITemplateService.Save(SaveArgs Args)
         {
-            var result = this.Save(Args);
-            return result;
+            return this.Save(Args);
         }
 
         [GeneratedAttribute]
         TemplateResult ITemplateService.GetTemplateById(GetTemplateByIdArgs Args)
         {
-            var result = this.GetTemplateById(Args);
-            return result;
+            return this.GetTemplateById(Args);
         }
 
         [GeneratedAttribute]
         PagerGridTemplate ITemplateService.GetTemplateGridPageList(GetTemplateGridPageListArgs Args)
         {
-            var result = this.GetTemplateGridPageList(Args);
-            return result;
+            return this.GetTemplateGridPageList(Args);
         }
 
         [GeneratedAttribute]
         PagerTemplate ITemplateService.GetTemplatePageList(GetTemplatePageListArgs Args)
         {
-            var result = this.GetTemplatePageList(Args);
-            return result;
+            return this.GetTemplatePageList(Args);
         }
 
         [GeneratedAttribute]
         EnumDataType[] ITemplateService.GetAllTemplateKind(GetAllTemplateKindArgs Args)
         {
-            var result = this.GetAllTemplateKind(Args);
-            return result;
+            return this.GetAllTemplateKind(Args);
         }
     }
 }

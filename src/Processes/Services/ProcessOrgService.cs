@@ -38,8 +38,7 @@ namespace VALRELIO.Workflow.Processes.Services
         [Generated]
         bool IProcessOrgService.Save(SaveArgs Args)
         {
-            var mout = Save(Args);
-            return mout;
+            return Save(Args);
         }
         #endregion
     }

@@ -32,8 +32,7 @@ namespace VALRELIO.Workflow.Processes.Services
         protected override Task StartAndAdvance(string id, int version, string name, string data)
         {
             var service = WorkflowServiceFactory.GetWorkflowService(false);
-            var result = service.GetProcessService().StartAndAdvance(id, version, null, name, data);
-            return result;
+            return service.GetProcessService().StartAndAdvance(id, version, null, name, data);
         }
 
         [GeneratedAttribute]

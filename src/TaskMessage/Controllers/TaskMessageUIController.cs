@@ -260,8 +260,7 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         public Task GetTaskContent(int iTaskID)
         {
             ITaskService taskservice = ServiceFactory.GetService<ITaskService>();
-            Task task = taskservice.GetEntity(iTaskID);
-            return task;
+            return taskservice.GetEntity(iTaskID);
         }
 
 

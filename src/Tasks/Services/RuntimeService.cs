@@ -37,8 +37,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Start(TaskControl control)
         {
-            Task task = this.Start(control);
-            return task;
+            return this.Start(control);
         }
 
         [Generated]
@@ -47,8 +46,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         bool IRuntimeService.Import(string id, int important)
         {
-            bool res = this.Import(id, important);
-            return res;
+            return this.Import(id, important);
         }
 
         [Generated]
@@ -57,8 +55,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         TaskControl IRuntimeService.AbortQuery(string id, string remark, string result)
         {
-            TaskControl res = this.AbortQuery(id, remark, result);
-            return res;
+            return this.AbortQuery(id, remark, result);
         }
 
         [Generated]
@@ -67,8 +64,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         TaskControl IRuntimeService.SmartAdvanceQuery(string id, string remark, string result)
         {
-            TaskControl res = this.SmartAdvanceQuery(id, remark, result);
-            return res;
+            return this.SmartAdvanceQuery(id, remark, result);
         }
 
         [Generated]
@@ -77,8 +73,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.SmartAdvance(string id, string remark, string result, TaskControl control)
         {
-            Task task = this.SmartAdvance(id, remark, result, control);
-            return task;
+            return this.SmartAdvance(id, remark, result, control);
         }
 
         [Generated]
@@ -88,8 +83,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         TaskControl IRuntimeService.AdvanceQuery(string id, string remark, string result)
         {
-            TaskControl res = this.AdvanceQuery(id, remark, result);
-            return res;
+            return this.AdvanceQuery(id, remark, result);
         }
 
         [Generated]
@@ -98,8 +92,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Advance(string id, string remark, string result, TaskControl control)
         {
-            Task task = this.Advance(id, remark, result, control);
-            return task;
+            return this.Advance(id, remark, result, control);
         }
 
         [Generated]
@@ -108,8 +101,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.AdvanceByData(string pID, int pVersion, string uID, string data, TaskControl control)
         {
-            Task task = AdvanceByData(pID, pVersion, uID, data, control);
-            return task;
+            return AdvanceByData(pID, pVersion, uID, data, control);
         }
 
         [Generated]
@@ -118,8 +110,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.AdvanceByData2(string uID, string entity, string data, TaskControl control)
         {
-            Task task = AdvanceByData2(uID, entity, data, control);
-            return task;
+            return AdvanceByData2(uID, entity, data, control);
         }
 
         [Generated]
@@ -128,8 +119,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.AdvanceByData3(string bizCode, string dataId, string result, string remark, TaskControl taskControl)
         {
-            Task task = AdvanceByData3(bizCode, dataId, result, remark, taskControl);
-            return task;
+            return AdvanceByData3(bizCode, dataId, result, remark, taskControl);
         }
 
         [Generated]
@@ -140,8 +130,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         TaskControl IRuntimeService.BackQuery(string id, string remark, string result)
         {
-            TaskControl res = this.BackQuery(id, remark, result);
-            return res;
+            return this.BackQuery(id, remark, result);
         }
 
         [Generated]
@@ -150,8 +139,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Back(string id, string remark, string result, TaskControl control)
         {
-            Task task = this.Back(id, remark, result, control);
-            return task;
+            return this.Back(id, remark, result, control);
         }
 
         [Generated]
@@ -160,8 +148,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.BackByData(string pID, int pVersion, string uID, string data, TaskControl control)
         {
-            Task task = BackByData(pID, pVersion, uID, data, control);
-            return task;
+            return BackByData(pID, pVersion, uID, data, control);
         }
 
         [Generated]
@@ -170,8 +157,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.BackByData2(string uID, string entity, string data, TaskControl control)
         {
-            Task task = BackByData2(uID, entity, data, control);
-            return task;
+            return BackByData2(uID, entity, data, control);
         }
 
         [Generated]
@@ -182,8 +168,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         TaskControl IRuntimeService.TransQuery(string id)
         {
-            TaskControl res = this.TransQuery(id);
-            return res;
+            return this.TransQuery(id);
         }
 
         [Generated]
@@ -192,8 +177,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Trans(string id, string remark, string result, TaskControl control)
         {
-            Task task = this.Trans(id, remark, result, control);
-            return task;
+            return this.Trans(id, remark, result, control);
         }
 
         [Generated]
@@ -202,8 +186,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.TransByData(string pID, int pVersion, string uID, string data, TaskControl control)
         {
-            Task task = TransByData(pID, pVersion, uID, data, control);
-            return task;
+            return TransByData(pID, pVersion, uID, data, control);
         }
 
         [Generated]
@@ -212,8 +195,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.TransByData2(string uID, string entity, string data, TaskControl control)
         {
-            Task task = TransByData2(uID, entity, data, control);
-            return task;
+            return TransByData2(uID, entity, data, control);
         }
 
         [Generated]
@@ -224,8 +206,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Open(string id)
         {
-            Task task = this.Open(id);
-            return task;
+            return this.Open(id);
         }
 
         [Generated]
@@ -236,8 +217,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Recover(string id)
         {
-            Task task = this.Recover(id);
-            return task;
+            return this.Recover(id);
         }
 
         [Generated]
@@ -248,8 +228,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Abort(string id, string remark, string result, TaskControl control)
         {
-            Task task = this.Abort(id, remark, result, control);
-            return task;
+            return this.Abort(id, remark, result, control);
         }
 
         [Generated]
@@ -259,8 +238,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.RealAbort(string id, string remark, string result, TaskControl control)
         {
-            Task task = this.RealAbort(id, remark, result, control);
-            return task;
+            return this.RealAbort(id, remark, result, control);
         }
 
         [Generated]
@@ -270,8 +248,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Finish(string id)
         {
-            Task task = this.Finish(id);
-            return task;
+            return this.Finish(id);
         }
 
         [Generated]
@@ -282,8 +259,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Timeout(string id)
         {
-            Task task = this.Timeout(id);
-            return task;
+            return this.Timeout(id);
         }
 
         [Generated]
@@ -294,8 +270,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         TaskControl IRuntimeService.ChangeQuery(string id, string remark, string result)
         {
-            TaskControl res = this.ChangeQuery(id, remark, result);
-            return res;
+            return this.ChangeQuery(id, remark, result);
         }
 
         [Generated]
@@ -304,8 +279,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Change(string id, string remark, string result, TaskControl control)
         {
-            Task task = this.Change(id, remark, result, control);
-            return task;
+            return this.Change(id, remark, result, control);
         }
 
         [Generated]
@@ -316,8 +290,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         TaskControl IRuntimeService.HurryQuery(string id, string remark, string result)
         {
-            TaskControl res = this.HurryQuery(id, remark, result);
-            return res;
+            return this.HurryQuery(id, remark, result);
         }
 
         [Generated]
@@ -326,8 +299,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         Task IRuntimeService.Hurry(string id, string remark, string result, TaskControl control)
         {
-            Task task = this.Hurry(id, remark, result, control);
-            return task;
+            return this.Hurry(id, remark, result, control);
         }
 
         [Generated]
@@ -343,38 +315,33 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override Task Start(TaskControl control)
         {
-            Task task = _service.GetTaskService().Start(control);
-            return task;
+            return _service.GetTaskService().Start(control);
         }
         #endregion
 
         [Generated]
         protected override TaskControl SmartAdvanceQuery(string id, string remark, string result)
         {
-            TaskControl res = _service.GetTaskService().SmartAdvanceQueryEx(id, remark, result);
-            return res;
+            return _service.GetTaskService().SmartAdvanceQueryEx(id, remark, result);
         }
 
         [Generated]
         protected override Task SmartAdvance(string id, string remark, string result, TaskControl control)
         {
-            Task task = _service.GetTaskService().SmartAdvanceEx(id, remark, result, control);
-            return task;
+            return _service.GetTaskService().SmartAdvanceEx(id, remark, result, control);
         }
 
         #region 推进
         [Generated]
         protected override TaskControl AdvanceQuery(string id, string remark, string result)
         {
-            TaskControl res = _service.GetTaskService().AdvanceQueryEx(id, remark, result);
-            return res;
+            return _service.GetTaskService().AdvanceQueryEx(id, remark, result);
         }
 
         [Generated]
         protected override Task Advance(string id, string remark, string result, TaskControl control)
         {
-            Task task = _service.GetTaskService().AdvanceEx(id, remark, result, control);
-            return task;
+            return _service.GetTaskService().AdvanceEx(id, remark, result, control);
         }
 
         [Generated]
@@ -420,15 +387,13 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override TaskControl BackQuery(string id, string remark, string result)
         {
-            TaskControl res = _service.GetTaskService().BackQueryEx(id, remark, result);
-            return res;
+            return _service.GetTaskService().BackQueryEx(id, remark, result);
         }
 
         [Generated]
         protected override Task Back(string id, string remark, string result, TaskControl control)
         {
-            Task task = _service.GetTaskService().BackEx(id, remark, result, control);
-            return task;
+            return _service.GetTaskService().BackEx(id, remark, result, control);
         }
 
         [Generated]
@@ -458,8 +423,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override Task Open(string id)
         {
-            Task task = _service.GetTaskService().Open(id);
-            return task;
+            return _service.GetTaskService().Open(id);
         }
         #endregion
 
@@ -467,15 +431,13 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override TaskControl TransQuery(string id)
         {
-            TaskControl res = _service.GetTaskService().TransQuery(id);
-            return res;
+            return _service.GetTaskService().TransQuery(id);
         }
 
         [Generated]
         protected override Task Trans(string id, string remark, string result, TaskControl control)
         {
-            Task task = _service.GetTaskService().TransEx(id, remark, result, control);
-            return task;
+            return _service.GetTaskService().TransEx(id, remark, result, control);
         }
 
 
@@ -506,8 +468,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override Task Recover(string id)
         {
-            Task task = _service.GetTaskService().Recover(id);
-            return task;
+            return _service.GetTaskService().Recover(id);
         }
         #endregion
 
@@ -515,8 +476,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override Task Finish(string id)
         {
-            Task task = _service.GetTaskService().Finish(id);
-            return task;
+            return _service.GetTaskService().Finish(id);
         }
         #endregion
 
@@ -524,8 +484,7 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override Task Timeout(string id)
         {
-            Task task = _service.GetTaskService().Timeout(id);
-            return task;
+            return _service.GetTaskService().Timeout(id);
         }
         #endregion
 
@@ -533,22 +492,19 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override Task Abort(string id, string remark, string result, TaskControl control)
         {
-            Task task = _service.GetTaskService().AbortEx(id, remark, result, control);
-            return task;
+            return _service.GetTaskService().AbortEx(id, remark, result, control);
         }
 
         [Generated]
         protected override Task RealAbort(string id, string remark, string result, TaskControl control)
         {
-            Task task = _service.GetTaskService().RealAbortEx(id, remark, result, control);
-            return task;
+            return _service.GetTaskService().RealAbortEx(id, remark, result, control);
         }
 
         [Generated]
         protected override TaskControl AbortQuery(string id, string remark, string result)
         {
-            TaskControl res = _service.GetTaskService().AbortQueryEx(id, remark, result);
-            return res;
+            return _service.GetTaskService().AbortQueryEx(id, remark, result);
         }
 
         #endregion
@@ -571,15 +527,13 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override TaskControl ChangeQuery(string id, string remark, string result)
         {
-            TaskControl re = _service.GetTaskService().ChangeQueryEx(id, remark, result);
-            return re;
+            return _service.GetTaskService().ChangeQueryEx(id, remark, result);
         }
 
         [Generated]
         protected override Task Change(string id, string remark, string result, TaskControl control)
         {
-            Task task = _service.GetTaskService().ChangeEx(id, remark, result, control);
-            return task;
+            return _service.GetTaskService().ChangeEx(id, remark, result, control);
         }
         #endregion
 
@@ -587,15 +541,13 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override TaskControl HurryQuery(string id, string remark, string result)
         {
-            TaskControl re = _service.GetTaskService().HurryQueryEx(id, remark, result);
-            return re;
+            return _service.GetTaskService().HurryQueryEx(id, remark, result);
         }
 
         [Generated]
         protected override Task Hurry(string id, string remark, string result, TaskControl control)
         {
-            Task task = _service.GetTaskService().HurryEx(id, remark, result, control);
-            return task;
+            return _service.GetTaskService().HurryEx(id, remark, result, control);
         }
         #endregion
 
