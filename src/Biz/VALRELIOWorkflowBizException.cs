@@ -3,7 +3,7 @@ using VALRELIO.Workflow.Common;
 
 namespace VALRELIO.Workflow.Biz
 {
-    public class VALRELIOWorkflowBizExceptoin : VALRELIOWorkflowException
+    public class VALRELIOWorkflowBizException : VALRELIOWorkflowException
     {
         protected override string ErrorCodePrefix
         {
@@ -13,13 +13,13 @@ namespace VALRELIO.Workflow.Biz
             }
         }
 
-        public VALRELIOWorkflowBizExceptoin(string errorCode, params object[] parameters)
+        public VALRELIOWorkflowBizException(string errorCode, params object[] parameters)
             : base(errorCode, parameters)
         {
 
         }
 
-        public VALRELIOWorkflowBizExceptoin(Exception innerException, string errorCode, params object[] parameters)
+        public VALRELIOWorkflowBizException(Exception innerException, string errorCode, params object[] parameters)
             : base(innerException, errorCode, parameters)
         {
 

@@ -83,7 +83,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             long key;
             TaskRow row = long.TryParse(id, out key) ? Tasks.GetEntity(key) : null;
             if (row == null)
-                throw new VALRELIOWorkflowBizExceptoin(BizErrorCode.NOT_FOUND_TASK, id);
+                throw new VALRELIOWorkflowBizException(BizErrorCode.NOT_FOUND_TASK, id);
             return row;
         }
 
@@ -94,7 +94,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         {
             TaskRow row = Load(id);
             if (row.Kind != TaskKind.Task || !Active.Contains(row.Status))
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.TASK_NOT_RUNNING, id, row.Status);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.TASK_NOT_RUNNING, id, row.Status);
             return row;
         }
 
@@ -133,7 +133,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             // 已停用的流程没有可发起的已发布版本
             Process process = version > 0 ? null : Process(processCode);
             if (list.Count == 0 || (process != null && process.Status == ProcessStatus.Disabled))
-                throw new VALRELIOWorkflowBizExceptoin(BizErrorCode.NOT_FOUND_PROCESS, processCode, version);
+                throw new VALRELIOWorkflowBizException(BizErrorCode.NOT_FOUND_PROCESS, processCode, version);
             return (ProcessVersion)list[0];
         }
 
@@ -301,7 +301,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         public static List<TaskRow> Dispatch(TaskRow flow, ProcessDefine define, TaskRow from, IList<TaskActivity> activities, Actor creator)
         {
             if (activities == null || activities.Count == 0)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.NO_SEQUENCE_FLOW, from.UnitCode, from.Result);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.NO_SEQUENCE_FLOW, from.UnitCode, from.Result);
             List<TaskRow> created = new List<TaskRow>();
             bool end = false;
             foreach (TaskActivity given in activities)
@@ -314,7 +314,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
                 }
                 List<string> executors = (given.Executors ?? new List<string>()).Where(e => !string.IsNullOrEmpty(e)).Distinct().ToList();
                 if (executors.Count == 0)
-                    throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.NO_EXECUTOR, node.ID);
+                    throw new VALRELIOWorkflowBizException(EngineErrorCode.NO_EXECUTOR, node.ID);
                 foreach (string executor in executors)
                     created.Add(NewTask(flow, define, from.ID, node, executor, creator));
             }

@@ -25,11 +25,11 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         public static ProcessDefine Parse(string processCode, string xml)
         {
             if (string.IsNullOrEmpty(xml))
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.INVALID_DEFINE, processCode);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.INVALID_DEFINE, processCode);
             XElement root = XDocument.Parse(xml).Root;
             XElement process = root.Name.LocalName == "process" ? root : root.Descendants().FirstOrDefault(e => e.Name.LocalName == "process");
             if (process == null)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.INVALID_DEFINE, processCode);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.INVALID_DEFINE, processCode);
             ProcessDefine define = new ProcessDefine();
             foreach (XElement e in process.Elements())
             {
@@ -59,7 +59,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             {
                 TaskActivity start = nodes.Values.FirstOrDefault(n => n.Type == StartEvent);
                 if (start == null)
-                    throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.INVALID_DEFINE, "startEvent");
+                    throw new VALRELIOWorkflowBizException(EngineErrorCode.INVALID_DEFINE, "startEvent");
                 return start;
             }
         }
@@ -71,7 +71,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         {
             TaskActivity node;
             if (id == null || !nodes.TryGetValue(id, out node))
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.INVALID_DEFINE, id);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.INVALID_DEFINE, id);
             return node;
         }
 
@@ -90,7 +90,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             if (chosen.Count == 0)
                 chosen = outgoing.Where(f => string.IsNullOrEmpty(f[2])).ToList();
             if (chosen.Count == 0)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.NO_SEQUENCE_FLOW, from, result);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.NO_SEQUENCE_FLOW, from, result);
             return chosen.Select(f => Copy(Node(f[1]))).ToList();
         }
 

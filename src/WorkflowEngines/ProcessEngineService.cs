@@ -191,7 +191,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             bool allowed = status == TaskStatus.Paused ? flow.Status == TaskStatus.Running
                 : flow.Status == TaskStatus.Running || flow.Status == TaskStatus.Paused;
             if (!allowed)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.INSTANCE_STATUS, flow.ID, flow.Status);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.INSTANCE_STATUS, flow.ID, flow.Status);
             IList<TaskRow> tasks = FlowRows.TasksOf(flow, status == TaskStatus.Paused ? FlowRows.Active : FlowRows.Open);
             foreach (TaskRow task in tasks)
             {
@@ -206,7 +206,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         {
             TaskRow flow = FlowRows.Flow(FlowRows.Load(id));
             if (flow.Status != TaskStatus.Paused && flow.Status != TaskStatus.Aborted)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.INSTANCE_STATUS, flow.ID, flow.Status);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.INSTANCE_STATUS, flow.ID, flow.Status);
             IList<TaskRow> tasks = FlowRows.TasksOf(flow, TaskStatus.Paused, TaskStatus.Aborted);
             foreach (TaskRow task in tasks)
             {

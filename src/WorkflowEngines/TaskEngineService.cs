@@ -65,7 +65,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         public Task Start(TaskControl control)
         {
             if (control == null || string.IsNullOrEmpty(control.ProcessCode))
-                throw new VALRELIOWorkflowBizExceptoin(BizErrorCode.NOT_FOUND_PROCESS, control == null ? null : control.ProcessCode);
+                throw new VALRELIOWorkflowBizException(BizErrorCode.NOT_FOUND_PROCESS, control == null ? null : control.ProcessCode);
             return WorkflowServiceFactory.GetWorkflowService(false).GetProcessService().StartEx(control.ProcessCode, control.ProcessVersion, control.Name, control.Data, control);
         }
 
@@ -117,7 +117,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             while (origin != null && origin.Kind == TaskKind.Task && origin.UnitCode == task.UnitCode && origin.Status == TaskStatus.Transed)
                 origin = FlowRows.Tasks.GetEntity(origin.ParentID);
             if (origin == null || origin.Kind != TaskKind.Task)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.CANNOT_BACK, id);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.CANNOT_BACK, id);
             return new TaskControl() { TaskID = id, Remark = remark, Result = result, Activities = FlowRows.Activities(new TaskRow[] { origin }) };
         }
 
@@ -169,10 +169,10 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
         {
             TaskRow task = FlowRows.LoadActive(id);
             if (task.OpenTime != DateTime.MinValue)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.TASK_OPENED, id);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.TASK_OPENED, id);
             TaskRow sender = FlowRows.Tasks.GetEntity(task.ParentID);
             if (sender == null || sender.Kind != TaskKind.Task)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.CANNOT_BACK, id);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.CANNOT_BACK, id);
             TaskRow flow = FlowRows.Flow(task);
             Actor me = Actor.Current();
             foreach (TaskRow sent in FlowRows.TasksOf(flow, FlowRows.Active))
@@ -192,7 +192,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             TaskRow task = FlowRows.Load(id);
             TaskRow flow = FlowRows.Flow(task);
             if (flow.Status != TaskStatus.Running && flow.Status != TaskStatus.Paused)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.INSTANCE_STATUS, flow.ID, flow.Status);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.INSTANCE_STATUS, flow.ID, flow.Status);
             Actor me = Actor.Current();
             if (task.Kind == TaskKind.Task && FlowRows.Open.Contains(task.Status))
                 FlowRows.Close(task, TaskStatus.Finished, null, null, me);
@@ -303,7 +303,7 @@ namespace VALRELIO.Workflow.WorkflowEngines.Service
             TaskActivity activity = ProcessDefine.Copy(define.Node(task.UnitCode));
             activity.Executors = given.SelectMany(a => a.Executors ?? new List<string>()).ToList();
             if (activity.Executors.Where(e => !string.IsNullOrEmpty(e)).Count() == 0)
-                throw new VALRELIOWorkflowBizExceptoin(EngineErrorCode.NO_EXECUTOR, task.UnitCode);
+                throw new VALRELIOWorkflowBizException(EngineErrorCode.NO_EXECUTOR, task.UnitCode);
             Actor me = Actor.Current();
             FlowRows.Close(task, TaskStatus.Transed, remark, result, me);
             return FlowRows.ToTask(task, FlowRows.Dispatch(flow, define, task, new List<TaskActivity>() { activity }, me));

@@ -21,7 +21,7 @@ using VALRELIO.Runtime.WebUI.Direct;
 using VALRELIO.Workflow.Processes;
 using RuntimeServiceFactory = VALRELIO.Runtime.Biz.Service.ServiceFactory;
 using ValidatorServiceFactory = VALRELIO.Runtime.Biz.Validate.ServiceFactory;
-using SecuritServiceFactory = VALRELIO.Runtime.Biz.Security.ServiceFactory;
+using SecurityServiceFactory = VALRELIO.Runtime.Biz.Security.ServiceFactory;
 using CommonServiceFactory = VALRELIO.Services.Common.Services.ServiceFactory;
 using VALRELIO.Runtime.Core.Loaders;
 #region GTP专用引用。

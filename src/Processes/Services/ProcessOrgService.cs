@@ -56,7 +56,7 @@ namespace VALRELIO.Workflow.Processes.Services
             }
             if (ProcessResult.Status == ProcessStatus.Deployed)
             {
-                throw new VALRELIOWorkflowBizExceptoin("000010$READONLY_PROCESS", Args.processCode);
+                throw new VALRELIOWorkflowBizException("000010$READONLY_PROCESS", Args.processCode);
             }
 
             IProcessVersionService funProcessVersionService = ServiceFactory.GetService<IProcessVersionService>();
@@ -67,7 +67,7 @@ namespace VALRELIO.Workflow.Processes.Services
             }
             if (ProcessVersionByCodeResult.Status == ProcessVersionStatus.Disabled)
             {
-                throw new VALRELIOWorkflowBizExceptoin("000011$READONLY_PROCESSVERSION",Args.processCode,Args.processVer);
+                throw new VALRELIOWorkflowBizException("000011$READONLY_PROCESSVERSION",Args.processCode,Args.processVer);
             }
 
             IProcessOrgService funProcessOrgService = ServiceFactory.GetService<IProcessOrgService>();

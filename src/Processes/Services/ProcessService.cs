@@ -100,13 +100,13 @@ namespace VALRELIO.Workflow.Processes.Services
             // 指定流程不存在
             if (entity == null)
             {
-                throw new Biz.VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS", Args.id);
+                throw new Biz.VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS", Args.id);
             }
             // 当且仅当是开发中或者废弃可以删除
             if (entity.Status != Processes.Entities.ProcessStatus.Developing
                 && entity.Status != Processes.Entities.ProcessStatus.Disabled)
             {
-                throw new Biz.VALRELIOWorkflowBizExceptoin("000007$CAN_NOT_DEL_PROCESS", Args.id);
+                throw new Biz.VALRELIOWorkflowBizException("000007$CAN_NOT_DEL_PROCESS", Args.id);
             }
             // 删除流程定义
             ProcessService.DeleteEntity(Args.id);
@@ -149,7 +149,7 @@ namespace VALRELIO.Workflow.Processes.Services
 
             if (process == null)
             {
-                throw new Biz.VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS", processCode);
+                throw new Biz.VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS", processCode);
             }
 
             // 声明流程定义版本实体
@@ -161,7 +161,7 @@ namespace VALRELIO.Workflow.Processes.Services
             // 流程定义版本不存在
             if (w_ProcessVersion == null)
             {
-                throw new Biz.VALRELIOWorkflowBizExceptoin("000008$NOT_FOUND_PROCESSVERSION", processCode);
+                throw new Biz.VALRELIOWorkflowBizException("000008$NOT_FOUND_PROCESSVERSION", processCode);
             }
             var workflowService = Workflow.WorkflowEngines.Service.WorkflowServiceFactory.GetWorkflowService(false);
             var processRepositoryService = workflowService.GetProcessRepositoryService();
@@ -189,7 +189,7 @@ namespace VALRELIO.Workflow.Processes.Services
             var processVersions = QueryEntityService.GetEntityList(criteria) as IList<Entities.ProcessVersionQuery>;
             if ((processVersions == null) || (processVersions.Count == 0))
             {
-                throw new Biz.VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS", Args.ProcessCode);
+                throw new Biz.VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS", Args.ProcessCode);
             }
 
             if (processVersions[0].Status == Processes.Entities.ProcessVersionStatus.Deployed)
@@ -310,7 +310,7 @@ namespace VALRELIO.Workflow.Processes.Services
 
             if (process == null)
             {
-                throw new Biz.VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS", processCode);
+                throw new Biz.VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS", processCode);
             }
 
             // 声明流程定义版本实体
@@ -322,7 +322,7 @@ namespace VALRELIO.Workflow.Processes.Services
             // 流程定义版本不存在
             if (w_ProcessVersion == null)
             {
-                throw new Biz.VALRELIOWorkflowBizExceptoin("000008$NOT_FOUND_PROCESSVERSION", processCode);
+                throw new Biz.VALRELIOWorkflowBizException("000008$NOT_FOUND_PROCESSVERSION", processCode);
             }
             var workflowService = Workflow.WorkflowEngines.Service.WorkflowServiceFactory.GetWorkflowService(false);
             var processRepositoryService = workflowService.GetProcessRepositoryService();
@@ -422,7 +422,7 @@ namespace VALRELIO.Workflow.Processes.Services
                 process = processService.GetEntity(Args.processID);
                 if (process == null)
                 {
-                    throw new Biz.VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS", Args.processID);
+                    throw new Biz.VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS", Args.processID);
                 }
             }
             else
@@ -434,7 +434,7 @@ namespace VALRELIO.Workflow.Processes.Services
                 var processList = processService.GetEntityList(Criteria);
                 if ((processList == null) || (processList.Count == 0))
                 {
-                    throw new Biz.VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS", Args.processCode);
+                    throw new Biz.VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS", Args.processCode);
                 }
                 process = processList[0];
             }

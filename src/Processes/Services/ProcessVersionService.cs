@@ -103,9 +103,9 @@ namespace VALRELIO.Workflow.Processes.Services
 			{
 				version = versionService.GetEntity(Args.versionId);
 				if (version == null)
-					throw new VALRELIOWorkflowBizExceptoin("000008$NOT_FOUND_PROCESSVERSION", Args.processCode, Args.versionId);
+					throw new VALRELIOWorkflowBizException("000008$NOT_FOUND_PROCESSVERSION", Args.processCode, Args.versionId);
 				if (version.Status == ProcessVersionStatus.Disabled)
-					throw new VALRELIOWorkflowBizExceptoin("000011$READONLY_PROCESSVERSION", Args.processCode, Args.versionId);
+					throw new VALRELIOWorkflowBizException("000011$READONLY_PROCESSVERSION", Args.processCode, Args.versionId);
 			}
 
 			Process process = null;
@@ -128,13 +128,13 @@ namespace VALRELIO.Workflow.Processes.Services
 			if (!string.IsNullOrEmpty(Args.processCode) && (process == null || process.ProcessCode != Args.processCode))
 			{
 				if (processService.IsRepeatProcessCode(new IsRepeatProcessCodeArgs() { processID = process == null ? -1 : process.ID, processCode = Args.processCode }))
-					throw new VALRELIOWorkflowBizExceptoin("000012$REPEAT_PROCESS", Args.processCode);
+					throw new VALRELIOWorkflowBizException("000012$REPEAT_PROCESS", Args.processCode);
 			}
 
 			if (Args.processVer > 0 && process != null && (version == null || version.ProcessVer != Args.processVer))
 			{
 				if (versionService.IsRepeatProcessVersion(new IsRepeatProcessVersionArgs() { processCode = process.ProcessCode, processVersion = Args.processVer, versionId = version == null ? -1 : version.ID }))
-					throw new VALRELIOWorkflowBizExceptoin("000013$REPEAT_PROCESSVERSION", process.ProcessCode, Args.processVer);
+					throw new VALRELIOWorkflowBizException("000013$REPEAT_PROCESSVERSION", process.ProcessCode, Args.processVer);
 			}
 
 			IModuleTreeService moduleService = ServiceFactory.GetService<IModuleTreeService>();
@@ -143,7 +143,7 @@ namespace VALRELIO.Workflow.Processes.Services
 			moduleCriteria.SetFilter(moduleFilter);
 			IList<ModuleTree> modules = moduleService.GetEntityList(moduleCriteria);
 			if (modules.Count == 0)
-				throw new VALRELIOWorkflowBizExceptoin("000006$NOT_FOUND_MODULETREE", Args.moduleFullCode);
+				throw new VALRELIOWorkflowBizException("000006$NOT_FOUND_MODULETREE", Args.moduleFullCode);
 			ModuleTree module = modules[0];
 
 			if (Args.processId <= 0)
@@ -364,7 +364,7 @@ namespace VALRELIO.Workflow.Processes.Services
 			}
             
             if (Args.taskID <= 0)
-				throw new VALRELIOWorkflowBizExceptoin("000003$NOT_FOUND_TASK",Args.dataID);
+				throw new VALRELIOWorkflowBizException("000003$NOT_FOUND_TASK",Args.dataID);
 
             ProcessPath processRoot = new ProcessPath();
             IQueryEntityService queryTask = (IQueryEntityService)ServiceFactory.GetService(typeof(TaskLocusQuery));
@@ -373,7 +373,7 @@ namespace VALRELIO.Workflow.Processes.Services
             criteria.SetFilter(filter);
             IList task = queryTask.GetEntityList(criteria);
             if (task.Count == 0)
-                throw new VALRELIOWorkflowBizExceptoin("000003$NOT_FOUND_TASK", Args.taskID);
+                throw new VALRELIOWorkflowBizException("000003$NOT_FOUND_TASK", Args.taskID);
             TaskLocusQuery firstTask = task[0] as TaskLocusQuery;
 
             if (string.IsNullOrEmpty(firstTask.ProcessCode))
@@ -392,7 +392,7 @@ namespace VALRELIO.Workflow.Processes.Services
             flowCriteria.AddSortsAsc("ID");
             IList taskList = queryTask.GetEntityList(flowCriteria);
             if (taskList.Count == 0)
-                throw new VALRELIOWorkflowBizExceptoin("000003$NOT_FOUND_TASK", Args.taskID);
+                throw new VALRELIOWorkflowBizException("000003$NOT_FOUND_TASK", Args.taskID);
             TaskLocusQuery secondTask = taskList[0] as TaskLocusQuery;
 
             string processCode = secondTask.ProcessCode;
@@ -575,7 +575,7 @@ namespace VALRELIO.Workflow.Processes.Services
 			criteria.SetFilter(filter);
 			IList processes = serviceProcess.GetEntityList(criteria);
 			if (processes.Count == 0)
-				throw new VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS", processCode + "|" + processVersion);
+				throw new VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS", processCode + "|" + processVersion);
 			return processes[0] as ProcessVersionXmlQuery;
 		}
 
@@ -645,7 +645,7 @@ namespace VALRELIO.Workflow.Processes.Services
 			{
 				result = serviceProcess.GetEntity(Args.id);
 				if (result == null)
-					throw new VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS",Args.id);
+					throw new VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS",Args.id);
 			}
 			else
 			{
@@ -657,7 +657,7 @@ namespace VALRELIO.Workflow.Processes.Services
 				criteria.AddSortsDesc("ProcessVer");
 				IList<ProcessVersion> processes = serviceProcess.GetEntityList(criteria);
 				if (processes == null || processes.Count == 0)
-					throw new VALRELIOWorkflowBizExceptoin("000001$NOT_FOUND_PROCESS",Args.processCode + (Args.processVer > 0 ? Args.processVer + "" : ""));
+					throw new VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS",Args.processCode + (Args.processVer > 0 ? Args.processVer + "" : ""));
                 result = processes[0];
 			}
             return result;

@@ -131,7 +131,7 @@ namespace VALRELIO.Workflow.Processes.Services
             IList<ModuleTree> moduleTreeList = moduleTreeService.GetEntityList(mcriteria);
             if (moduleTreeList.Count == 0)
             {
-                throw new VALRELIOWorkflowBizExceptoin("000006$NOT_FOUND_MODULETREE", Args.moduleFullCode);
+                throw new VALRELIOWorkflowBizException("000006$NOT_FOUND_MODULETREE", Args.moduleFullCode);
             }
             ModuleTree module = moduleTreeList[0];
 
@@ -142,7 +142,7 @@ namespace VALRELIO.Workflow.Processes.Services
                 template = service.GetEntity(Args.templateID);
                 if (template == null)
                 {
-                    throw new VALRELIOWorkflowBizExceptoin("000005$NOT_FOUND_TEMPLATE", Args.templateID);
+                    throw new VALRELIOWorkflowBizException("000005$NOT_FOUND_TEMPLATE", Args.templateID);
                 }
             }
             else
@@ -185,7 +185,7 @@ namespace VALRELIO.Workflow.Processes.Services
             Template template = service.GetEntity(Args.templateID);
             if (template == null)
             {
-                throw new VALRELIOWorkflowBizExceptoin("000005$NOT_FOUND_TEMPLATE", Args.templateID);
+                throw new VALRELIOWorkflowBizException("000005$NOT_FOUND_TEMPLATE", Args.templateID);
             }
             EntityServiceUtils.ExpandLobProperties(service.DataSourceName, template, "Content", "Args", "Description");
             return new TemplateResult()
