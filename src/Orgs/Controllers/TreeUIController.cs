@@ -75,8 +75,7 @@ namespace VALRELIO.Workflow.Orgs.Controllers
 
                     if (findOrgList != null && findOrgList.Length > 0)
                     {
-                        OrgObject RES = ExactMatchOrg(filterList[i].Trim(), findOrgList);
-                        ResList.Insert(count++, RES);
+                        ResList.Insert(count++, ExactMatchOrg(filterList[i].Trim(), findOrgList));
                         if (!Args.isSingle)
                             findOrgList = ResList.ToArray();
                     }
@@ -105,16 +104,16 @@ namespace VALRELIO.Workflow.Orgs.Controllers
 
         private OrgObject ExactMatchOrg(string filter, OrgObject[] orgList)
         {
-            OrgObject RES = orgList[0];
+            OrgObject match = orgList[0];
             for (int i = 0; i < orgList.Length; i++)
             {
                 if (orgList[i].Name == filter)
                 {
-                    RES = orgList[i];
+                    match = orgList[i];
                     break;
                 }
             }
-            return RES;
+            return match;
         }
 
         /// <summary>

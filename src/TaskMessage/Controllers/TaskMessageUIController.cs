@@ -69,14 +69,14 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         public bool CanRecover(int taskID)
         {
             string sql = string.Format("SELECT F_TYPE, F_STATUS FROM T_WF_TASK WHERE F_ID=(SELECT F_FLOW_ID FROM T_WF_TASK WHERE F_ID={0})", taskID);
-            DataSet candestest = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
-            if (candestest.Tables[0].Rows.Count == 0)
+            DataSet ds = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
+            if (ds.Tables[0].Rows.Count == 0)
             {
                 return false;
             }
-            if (candestest.Tables[0].Rows[0]["F_TYPE"].ToString() == "Process") //流程
+            if (ds.Tables[0].Rows[0]["F_TYPE"].ToString() == "Process") //流程
             {
-                if (candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Finished" || candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Aborted" || candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Waited")
+                if (ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Finished" || ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Aborted" || ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Waited")
                 {
                     return false;
                 }
@@ -90,7 +90,7 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             }
 
 
-            bool canrecover = task.OpenTime == Convert.ToDateTime("0001-01-01 00:00:00") && string.IsNullOrEmpty(task.TerminatorName);
+            bool canrecover = task.OpenTime == DateTime.MinValue && string.IsNullOrEmpty(task.TerminatorName);
 
             return canrecover;
         }
@@ -102,16 +102,16 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         public bool FlowCanProcess(int taskID)
         {
             string sql = string.Format("SELECT F_STATUS FROM T_WF_TASK WHERE F_ID={0}", taskID);
-            DataSet candestest = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
-            if (candestest.Tables[0].Rows.Count > 0 && candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Running") return true;
+            DataSet ds = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
+            if (ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Running") return true;
 
             sql = string.Format("SELECT F_STATUS FROM T_WF_TASK WHERE F_ID=(SELECT F_FLOW_ID FROM T_WF_TASK WHERE F_ID={0})", taskID);
-            candestest = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
-            if (candestest.Tables[0].Rows.Count == 0)
+            ds = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
+            if (ds.Tables[0].Rows.Count == 0)
             {
                 return false;
             }
-            if (candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Finished" || candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Aborted" || candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Waited")
+            if (ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Finished" || ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Aborted" || ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Waited")
             {
                 return false;
             }
@@ -125,16 +125,16 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         public bool BizFlowCanProcess(string bizCode, string dataID)
         {
             string sql = string.Format("SELECT F_STATUS FROM T_WF_TASK WHERE F_MODULE_FCODE='{0}' AND F_DATA1='{1}' AND F_STATUS='Running'", EscapeSqlValue(bizCode), EscapeSqlValue(dataID));
-            DataSet candestest = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
-            if (candestest.Tables[0].Rows.Count > 0) return true;
+            DataSet ds = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
+            if (ds.Tables[0].Rows.Count > 0) return true;
 
             sql = string.Format("SELECT F_STATUS FROM T_WF_TASK WHERE F_ID IN (SELECT F_FLOW_ID FROM T_WF_TASK WHERE F_MODULE_FCODE='{0}' AND F_DATA1='{1}')", EscapeSqlValue(bizCode), EscapeSqlValue(dataID));
-            candestest = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
-            if (candestest.Tables[0].Rows.Count == 0)
+            ds = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
+            if (ds.Tables[0].Rows.Count == 0)
             {
                 return false;
             }
-            if (candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Finished" || candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Aborted" || candestest.Tables[0].Rows[0]["F_STATUS"].ToString() == "Waited")
+            if (ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Finished" || ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Aborted" || ds.Tables[0].Rows[0]["F_STATUS"].ToString() == "Waited")
             {
                 return false;
             }
@@ -162,15 +162,15 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             }
 
             string sql = string.Format("SELECT F_ID FROM T_WF_TASK WHERE F_KEY1='{0}' AND F_DATA1='{1}' {2}", EscapeSqlValue(entity), EscapeSqlValue(data), statuscondition);
-            DataSet flows = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
+            DataSet tasks = GSqlDataAccess.SelectDataSet("valrelio_workflow", sql);
 
-            List<string> flowids = new List<string>();
-            foreach (DataRow dr in flows.Tables[0].Rows)
+            List<string> taskids = new List<string>();
+            foreach (DataRow dr in tasks.Tables[0].Rows)
             {
-                flowids.Add(dr["F_ID"].ToString());
+                taskids.Add(dr["F_ID"].ToString());
             }
 
-            return flowids.ToArray();
+            return taskids.ToArray();
         }
 
         /// <summary>
@@ -308,18 +308,18 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             {
                 //从流程的每个环节的URLtemp字段中采集。
                 IList<VALRELIO.Workflow.Tasks.Entities.Task> tasklist = taskservice.GetEntityList(new Criteria().SetFilter(Filter.Equal("FlowID", task.FlowID) & Filter.Equal("MessageKind", VALRELIO.Workflow.Tasks.Entities.MessageKind.Task)).AddSortsDesc("ID"));
-                string tempfinder = "";
+                string urlTemplate = "";
                 for (int i = 0; i < tasklist.Count; i++)
                 {
-                    VALRELIO.Workflow.Tasks.Entities.TaskContent content1 = TaskContentService.GetEntity(tasklist[i].ID);
-                    if (!string.IsNullOrEmpty(content1.URLTemplate) && content1.URLTemplate.ToUpper().IndexOf("<ROOT></ROOT>") == -1)
+                    VALRELIO.Workflow.Tasks.Entities.TaskContent stepContent = TaskContentService.GetEntity(tasklist[i].ID);
+                    if (!string.IsNullOrEmpty(stepContent.URLTemplate) && stepContent.URLTemplate.ToUpper().IndexOf("<ROOT></ROOT>") == -1)
                     {
-                        tempfinder = content1.URLTemplate;
+                        urlTemplate = stepContent.URLTemplate;
                         break;
                     }
                 }
 
-                content.URLTemplate = tempfinder;
+                content.URLTemplate = urlTemplate;
             }
 
             return new TaskURL()
@@ -525,15 +525,15 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             //属性切换成表名
             if (queryPlan.Properties != null)
             {
-                List<string> newproperites = new List<string>();
+                List<string> propertyNames = new List<string>();
                 foreach (PersistentPropertyInfo info in entityInfo.Properties)
                 {
-                    newproperites.Add(info.Name);
+                    propertyNames.Add(info.Name);
                 }
 
                 for (int i = 0; i < queryPlan.Properties.Count; i++)
                 {
-                    if (!string.IsNullOrEmpty(queryPlan.Properties[i].RelationPath) || !newproperites.Contains(queryPlan.Properties[i].Name))
+                    if (!string.IsNullOrEmpty(queryPlan.Properties[i].RelationPath) || !propertyNames.Contains(queryPlan.Properties[i].Name))
                     {
                         queryPlan.Properties.RemoveAt(i);
                         i--;
@@ -542,13 +542,13 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             }
         }
 
-        private string GetColumnFromProperty(string strProperty, IPersistentEntityInfo entityInfo)
+        private string GetColumnFromProperty(string condition, IPersistentEntityInfo entityInfo)
         {
             foreach (PersistentPropertyInfo info in entityInfo.Properties)
             {
-                strProperty = strProperty.Replace("@" + info.Name + "@", info.ColumnName);
+                condition = condition.Replace("@" + info.Name + "@", info.ColumnName);
             }
-            return strProperty;
+            return condition;
         }
 
         private static readonly Regex LimitToken = new Regex(@"\G(?:\s+|'(?:[^']|'')*'|\d+(?:\.\d+)?|[A-Za-z_][A-Za-z0-9_]*|<>|!=|<=|>=|[=<>(),])");
@@ -676,7 +676,7 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         [UIAction]
         public TaskPortalQuery[] GetTaskListForPortal_SQL(string sTaskType, string sUserData, int topCount)
         {
-            List<TaskPortalQuery> result_temp = new List<TaskPortalQuery>();
+            List<TaskPortalQuery> result = new List<TaskPortalQuery>();
 
             StringBuilder sbQuery = new StringBuilder();
             getSelectSQL(sbQuery, 0);
@@ -689,59 +689,59 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             {
                 foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    result_temp.Add(ReadRowData(row));
+                    result.Add(ReadRowData(row));
                 }
             }
 
-            return result_temp.ToArray();
+            return result.ToArray();
         }
 
         //Query语句
         private void getQuerySQL(string sTaskType, string sUserData, StringBuilder query)
         {
+            string orgfilter = "";
             string userdata = "";
-            string orgdata = "";
 
             if (!string.IsNullOrEmpty(sUserData))
             {
-                orgdata = sUserData;
+                userdata = sUserData;
                 if (sUserData != new VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result.UserInfo().UserData)
                     throw new VALRELIOBizException(null, "不能查看其他用户的任务。");
             }
             else
             {
-                VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result.UserInfo.GetWorkFlowSession(ref orgdata, ref userdata);
+                VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result.UserInfo.GetWorkFlowSession(ref userdata, ref orgfilter);
             }
-            orgdata = EscapeSqlValue(orgdata);
+            userdata = EscapeSqlValue(userdata);
 
             switch (sTaskType)
             {
                 //待办
                 case "todo":
-                    query.AppendFormat("( F_STATUS='Running'  And F_MESSAGE_KIND='Task' And F_EXECUTOR_ID='{0}' )", orgdata);
+                    query.AppendFormat("( F_STATUS='Running'  And F_MESSAGE_KIND='Task' And F_EXECUTOR_ID='{0}' )", userdata);
                     break;
                 //待阅
                 case "toread":
-                    query.AppendFormat("( F_STATUS='Running'  And F_MESSAGE_KIND='Message' And ( F_KIND='Task' Or F_KIND='Executor' ) And F_EXECUTOR_ID='{0}' )", orgdata);
+                    query.AppendFormat("( F_STATUS='Running'  And F_MESSAGE_KIND='Message' And ( F_KIND='Task' Or F_KIND='Executor' ) And F_EXECUTOR_ID='{0}' )", userdata);
                     break;
                 //已办
                 case "processed":
-                    query.AppendFormat("( F_STATUS<>'Running' And F_MESSAGE_KIND='Task' And F_TERMINATOR_ID='{0}' )", orgdata);
+                    query.AppendFormat("( F_STATUS<>'Running' And F_MESSAGE_KIND='Task' And F_TERMINATOR_ID='{0}' )", userdata);
                     break;
                 //已阅
                 case "haveread":
-                    query.AppendFormat("( F_STATUS<>'Running' And F_MESSAGE_KIND='Message' And F_TERMINATOR_ID='{0}' And ( F_KIND='Task' Or F_KIND='Executor' ) )", orgdata);
+                    query.AppendFormat("( F_STATUS<>'Running' And F_MESSAGE_KIND='Message' And F_TERMINATOR_ID='{0}' And ( F_KIND='Task' Or F_KIND='Executor' ) )", userdata);
                     break;
                 //待办待阅，消息
                 case "todoandread":
-                    query.AppendFormat("( F_STATUS='Running' And F_EXECUTOR_ID='{0}' And ( F_KIND='Task' Or F_KIND='Executor'Or  F_KIND='Message' ) )", orgdata);
+                    query.AppendFormat("( F_STATUS='Running' And F_EXECUTOR_ID='{0}' And ( F_KIND='Task' Or F_KIND='Executor'Or  F_KIND='Message' ) )", userdata);
                     break;
                 //已办已阅
                 case "proceandhaveread":
-                    query.AppendFormat("( F_STATUS <>'Running' And F_TERMINATOR_ID='{0}' )", orgdata);
+                    query.AppendFormat("( F_STATUS <>'Running' And F_TERMINATOR_ID='{0}' )", userdata);
                     break;
                 default:
-                    query.AppendFormat("( F_STATUS='Running' And F_MESSAGE_KIND='Task' And F_EXECUTOR_ID='{0}' )", orgdata);
+                    query.AppendFormat("( F_STATUS='Running' And F_MESSAGE_KIND='Task' And F_EXECUTOR_ID='{0}' )", userdata);
                     break;
             }
         }
@@ -779,13 +779,13 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
         private TaskPortalQuery ReadRowData(DataRow row)
         {
             TaskPortalQuery info = new TaskPortalQuery();
-            DateTime m_Temp_Time = DateTime.Now;
-            long m_Temp_Int = 0;
+            DateTime time = DateTime.Now;
+            long id = 0;
 
             if (row["C_ID"] != null)
             {
-                long.TryParse(row["C_ID"].ToString(), out m_Temp_Int);
-                info.ID = m_Temp_Int;
+                long.TryParse(row["C_ID"].ToString(), out id);
+                info.ID = id;
             }
             if (row["C_Content"] != null)
             {
@@ -793,8 +793,8 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
             }
             if (row["C_StarTime"] != null)
             {
-                DateTime.TryParse(row["C_StarTime"].ToString(), out m_Temp_Time);
-                info.StarTime = m_Temp_Time;
+                DateTime.TryParse(row["C_StarTime"].ToString(), out time);
+                info.StarTime = time;
             }
 
             if (row["C_Name"] != null)
@@ -830,9 +830,9 @@ namespace VALRELIO.Workflow.TaskMessage.Controllers
 
             if (row["C_LimitTime"] != null)
             {
-                m_Temp_Time = DateTime.Now;
-                DateTime.TryParse(row["C_LimitTime"].ToString(), out m_Temp_Time);
-                info.LimitTime = m_Temp_Time;
+                time = DateTime.Now;
+                DateTime.TryParse(row["C_LimitTime"].ToString(), out time);
+                info.LimitTime = time;
             }
 
             if (row["C_Status"] != null)

@@ -119,7 +119,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (long)this.GetLong(P_ID);
+                return this.GetLong(P_ID);
             }
             set
             {
@@ -132,7 +132,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (long)this.GetLong(P_ParentID);
+                return this.GetLong(P_ParentID);
             }
             set
             {
@@ -145,7 +145,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (long)this.GetLong(P_NextID);
+                return this.GetLong(P_NextID);
             }
             set
             {
@@ -158,7 +158,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (long)this.GetLong(P_PrevID);
+                return this.GetLong(P_PrevID);
             }
             set
             {
@@ -171,7 +171,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (long)this.GetLong(P_FlowID);
+                return this.GetLong(P_FlowID);
             }
             set
             {
@@ -184,7 +184,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (int)this.GetInteger(P_Priority);
+                return this.GetInteger(P_Priority);
             }
             set
             {
@@ -197,7 +197,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (int)this.GetInteger(P_Important);
+                return this.GetInteger(P_Important);
             }
             set
             {
@@ -210,7 +210,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Name);
+                return this.GetString(P_Name);
             }
             set
             {
@@ -223,7 +223,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Content);
+                return this.GetString(P_Content);
             }
             set
             {
@@ -275,7 +275,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ProcessCode);
+                return this.GetString(P_ProcessCode);
             }
             set
             {
@@ -288,7 +288,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (int)this.GetInteger(P_ProcessVersion);
+                return this.GetInteger(P_ProcessVersion);
             }
             set
             {
@@ -301,7 +301,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ProcessName);
+                return this.GetString(P_ProcessName);
             }
             set
             {
@@ -314,7 +314,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_UnitCode);
+                return this.GetString(P_UnitCode);
             }
             set
             {
@@ -327,7 +327,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_UnitName);
+                return this.GetString(P_UnitName);
             }
             set
             {
@@ -340,7 +340,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_UnitType);
+                return this.GetString(P_UnitType);
             }
             set
             {
@@ -353,7 +353,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Key1);
+                return this.GetString(P_Key1);
             }
             set
             {
@@ -366,7 +366,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Data1);
+                return this.GetString(P_Data1);
             }
             set
             {
@@ -379,7 +379,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Key2);
+                return this.GetString(P_Key2);
             }
             set
             {
@@ -392,7 +392,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Data2);
+                return this.GetString(P_Data2);
             }
             set
             {
@@ -405,7 +405,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (DateTime)this.GetDateTime(P_SponsoTime);
+                return this.GetDateTime(P_SponsoTime);
             }
             set
             {
@@ -418,7 +418,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (DateTime)this.GetDateTime(P_CreateTime);
+                return this.GetDateTime(P_CreateTime);
             }
             set
             {
@@ -431,7 +431,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (DateTime)this.GetDateTime(P_StarTime);
+                return this.GetDateTime(P_StarTime);
             }
             set
             {
@@ -444,7 +444,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (DateTime)this.GetDateTime(P_EndTime);
+                return this.GetDateTime(P_EndTime);
             }
             set
             {
@@ -457,7 +457,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (DateTime)this.GetDateTime(P_OpenTime);
+                return this.GetDateTime(P_OpenTime);
             }
             set
             {
@@ -470,7 +470,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (DateTime)this.GetDateTime(P_LimitTime);
+                return this.GetDateTime(P_LimitTime);
             }
             set
             {
@@ -483,7 +483,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_SponsorFullID);
+                return this.GetString(P_SponsorFullID);
             }
             set
             {
@@ -496,7 +496,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_SponsorFullName);
+                return this.GetString(P_SponsorFullName);
             }
             set
             {
@@ -509,7 +509,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_SponsorDeptName);
+                return this.GetString(P_SponsorDeptName);
             }
             set
             {
@@ -522,7 +522,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_SponsorName);
+                return this.GetString(P_SponsorName);
             }
             set
             {
@@ -535,7 +535,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_CreatorFullID);
+                return this.GetString(P_CreatorFullID);
             }
             set
             {
@@ -548,7 +548,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_CreatorFullName);
+                return this.GetString(P_CreatorFullName);
             }
             set
             {
@@ -561,7 +561,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_CreatorDeptName);
+                return this.GetString(P_CreatorDeptName);
             }
             set
             {
@@ -574,7 +574,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_CreatorName);
+                return this.GetString(P_CreatorName);
             }
             set
             {
@@ -587,7 +587,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_CreatorID);
+                return this.GetString(P_CreatorID);
             }
             set
             {
@@ -600,7 +600,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExecutorFullID);
+                return this.GetString(P_ExecutorFullID);
             }
             set
             {
@@ -613,7 +613,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExecutorFullName);
+                return this.GetString(P_ExecutorFullName);
             }
             set
             {
@@ -626,7 +626,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExecutorDeptName);
+                return this.GetString(P_ExecutorDeptName);
             }
             set
             {
@@ -639,7 +639,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExecutorName);
+                return this.GetString(P_ExecutorName);
             }
             set
             {
@@ -652,7 +652,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExecutorID);
+                return this.GetString(P_ExecutorID);
             }
             set
             {
@@ -665,7 +665,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_CCName);
+                return this.GetString(P_CCName);
             }
             set
             {
@@ -678,7 +678,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_TerminatorFullID);
+                return this.GetString(P_TerminatorFullID);
             }
             set
             {
@@ -691,7 +691,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_TerminatorFullName);
+                return this.GetString(P_TerminatorFullName);
             }
             set
             {
@@ -704,7 +704,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_TerminatorDeptName);
+                return this.GetString(P_TerminatorDeptName);
             }
             set
             {
@@ -717,7 +717,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_TerminatorName);
+                return this.GetString(P_TerminatorName);
             }
             set
             {
@@ -730,7 +730,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_TerminatorID);
+                return this.GetString(P_TerminatorID);
             }
             set
             {
@@ -743,7 +743,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExecutionMode);
+                return this.GetString(P_ExecutionMode);
             }
             set
             {
@@ -756,7 +756,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExecutionMode2);
+                return this.GetString(P_ExecutionMode2);
             }
             set
             {
@@ -769,7 +769,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_HotKey);
+                return this.GetString(P_HotKey);
             }
             set
             {
@@ -782,7 +782,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Result);
+                return this.GetString(P_Result);
             }
             set
             {
@@ -795,7 +795,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Remark);
+                return this.GetString(P_Remark);
             }
             set
             {
@@ -821,7 +821,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_BizStatus);
+                return this.GetString(P_BizStatus);
             }
             set
             {
@@ -834,7 +834,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_Lock);
+                return this.GetString(P_Lock);
             }
             set
             {
@@ -847,7 +847,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_PlatformID);
+                return this.GetString(P_PlatformID);
             }
             set
             {
@@ -860,7 +860,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_PlatformName);
+                return this.GetString(P_PlatformName);
             }
             set
             {
@@ -873,7 +873,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ModuleFullCode);
+                return this.GetString(P_ModuleFullCode);
             }
             set
             {
@@ -886,7 +886,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ModuleFullName);
+                return this.GetString(P_ModuleFullName);
             }
             set
             {
@@ -899,7 +899,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExpandStringField1);
+                return this.GetString(P_ExpandStringField1);
             }
             set
             {
@@ -912,7 +912,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExpandStringField2);
+                return this.GetString(P_ExpandStringField2);
             }
             set
             {
@@ -925,7 +925,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExpandStringField3);
+                return this.GetString(P_ExpandStringField3);
             }
             set
             {
@@ -938,7 +938,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExpandStringField4);
+                return this.GetString(P_ExpandStringField4);
             }
             set
             {
@@ -951,7 +951,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (string)this.GetString(P_ExpandStringField5);
+                return this.GetString(P_ExpandStringField5);
             }
             set
             {
@@ -964,7 +964,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (DateTime)this.GetDateTime(P_ExpandTimeField111);
+                return this.GetDateTime(P_ExpandTimeField111);
             }
             set
             {
@@ -977,7 +977,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (int)this.GetInteger(P_ExpandIntegerField1);
+                return this.GetInteger(P_ExpandIntegerField1);
             }
             set
             {
@@ -990,7 +990,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (long)this.GetLong(P_ExpandLongField11);
+                return this.GetLong(P_ExpandLongField11);
             }
             set
             {
@@ -1003,7 +1003,7 @@ namespace VALRELIO.Workflow.TaskMessage.Entities
         {
             get
             {
-                return (int)this.GetInteger(P_OperCode);
+                return this.GetInteger(P_OperCode);
             }
             set
             {

@@ -21,22 +21,22 @@ namespace VALRELIO.Workflow.Biz.TaskMessage.Controllers.Result
 
             //2.根据登录人信息设置相应的Session
             string strSearched = ",";
-            string strSpliter = "/";
+            string strSplitter = "/";
             for (int k = 0; k < lstOrgObjects.Count; k++)
             {
-                string[] strTmpF = lstOrgObjects[k].FullID.Split(strSpliter[0]);
-                string temptorg = "";
-                for (int m = 0; m < strTmpF.Length; m++)
+                string[] arrFullID = lstOrgObjects[k].FullID.Split(strSplitter[0]);
+                string strOrgPath = "";
+                for (int m = 0; m < arrFullID.Length; m++)
                 {
-                    temptorg = temptorg + (temptorg == "" ? "" : strSpliter) + strTmpF[m];
-                    if (strSearched.IndexOf("," + temptorg + ",") == -1)
+                    strOrgPath = strOrgPath + (strOrgPath == "" ? "" : strSplitter) + arrFullID[m];
+                    if (strSearched.IndexOf("," + strOrgPath + ",") == -1)
                     {
-                        strSearched += temptorg + ",";
-                        sWorkflowOrgFilter += (sWorkflowOrgFilter == "" ? ("'") : ",'") + temptorg + "'";
+                        strSearched += strOrgPath + ",";
+                        sWorkflowOrgFilter += (sWorkflowOrgFilter == "" ? ("'") : ",'") + strOrgPath + "'";
                     }
 
-                    if (string.IsNullOrEmpty(sWorkflowUserData) && (k == 0) && (m == strTmpF.Length - 1))//另外，将组织结构中用户的名存起来（备用）
-                        sWorkflowUserData = strTmpF[strTmpF.Length - 1];
+                    if (string.IsNullOrEmpty(sWorkflowUserData) && (k == 0) && (m == arrFullID.Length - 1))//另外，将组织结构中用户的名存起来（备用）
+                        sWorkflowUserData = arrFullID[arrFullID.Length - 1];
                 }
             }
 
