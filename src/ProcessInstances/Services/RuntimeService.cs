@@ -100,12 +100,12 @@ namespace VALRELIO.Workflow.ProcessInstances.Services
             {
                 for (int i = 0; i < enumInfo.Items.Count; i++)
                 {
-                    MetadataObject.EnumDataType tempRet = new MetadataObject.EnumDataType();
-                    tempRet.Name = enumInfo.Items[i].Name;
-                    tempRet.Alias = enumInfo.Items[i].Alias.GetValue(VALRELIO.Runtime.Core.SystemInfo.Instance.DefaultCulture);
-                    tempRet.Value = enumInfo.Items[i].Value;
-                    tempRet.Description = enumInfo.Items[i].Description.GetValue(VALRELIO.Runtime.Core.SystemInfo.Instance.DefaultCulture);
-                    ret.Add(tempRet);
+                    MetadataObject.EnumDataType item = new MetadataObject.EnumDataType();
+                    item.Name = enumInfo.Items[i].Name;
+                    item.Alias = enumInfo.Items[i].Alias.GetValue(VALRELIO.Runtime.Core.SystemInfo.Instance.DefaultCulture);
+                    item.Value = enumInfo.Items[i].Value;
+                    item.Description = enumInfo.Items[i].Description.GetValue(VALRELIO.Runtime.Core.SystemInfo.Instance.DefaultCulture);
+                    ret.Add(item);
                 }
             }
 
@@ -136,8 +136,8 @@ namespace VALRELIO.Workflow.ProcessInstances.Services
             }
             if (!string.IsNullOrEmpty(Args.searchStatus))
             {
-                TaskStatus TempStatus = (TaskStatus)VALRELIO.Runtime.DataObject.Enums.EnumFactory.ValueOf("VALRELIO.Workflow.Tasks.TaskStatus", Args.searchStatus);
-                filter = filter & Filter.Equal("Status", TempStatus);
+                TaskStatus status = (TaskStatus)VALRELIO.Runtime.DataObject.Enums.EnumFactory.ValueOf("VALRELIO.Workflow.Tasks.TaskStatus", Args.searchStatus);
+                filter = filter & Filter.Equal("Status", status);
             }
             Criteria criteria = new Criteria();
             criteria.SetFilter(filter);
@@ -199,12 +199,12 @@ namespace VALRELIO.Workflow.ProcessInstances.Services
 
             if (!string.IsNullOrEmpty(Args.sInstances))
             {
-                string[] taskList = Args.sInstances.Split(new char[] { ',' });
-                for (int i = 0; i < taskList.Length; i++)
+                string[] instanceIds = Args.sInstances.Split(new char[] { ',' });
+                for (int i = 0; i < instanceIds.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(taskList[i]))
+                    if (!string.IsNullOrEmpty(instanceIds[i]))
                     {
-                        service.GetProcessService().RealAbortEx(taskList[i]);
+                        service.GetProcessService().RealAbortEx(instanceIds[i]);
                     }
                 }
  

@@ -191,9 +191,9 @@ namespace VALRELIO.Workflow.Processes.Entities
         {
             get
             {
-                LongKey ek = new LongKey(this.GetTypeName());
-                ek.Value = this.ID;
-                return ek;
+                LongKey key = new LongKey(this.GetTypeName());
+                key.Value = this.ID;
+                return key;
             }
         }
 

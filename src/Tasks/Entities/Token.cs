@@ -40,9 +40,9 @@ namespace VALRELIO.Workflow.Tasks.Entities
         {
             get
             {
-                LongKey e = new LongKey( this.GetTypeName() );
-                e.Value= this.ID;
-                return e;
+                LongKey key = new LongKey( this.GetTypeName() );
+                key.Value= this.ID;
+                return key;
             }
         }
 

@@ -11,7 +11,6 @@ using VALRELIO.Runtime.DataObject.Entity;
 using VALRELIO.Runtime.DataObject;
 using VALRELIO.Runtime.Common;
 using VALRELIO.Runtime.DataService;
-using Task = VALRELIO.Workflow.Tasks.Entities.Task;
 using VALRELIO.Workflow.WorkflowEngines.Service;
 using VALRELIO.Workflow.TaskRepositoryEngines.DataObject;
 using VALRELIO.Workflow.TaskRepositoryEngines.Service;
@@ -370,10 +369,10 @@ namespace VALRELIO.Workflow.Tasks.Services
         protected override Task AdvanceByData3(string componentCode, string data, string result, string remark, TaskControl taskControl)
         {
             //获取当前用户编号及当前用户的群组
-            string userFullID = "";
-            string userSessions = "";
-            UserInfo.GetWorkFlowSession(ref userFullID, ref userSessions);
-            string wh = string.Format("F_MODULE_FCODE='{0}' AND F_DATA1='{1}' AND F_STATUS='Running' AND (F_EXECUTOR_FID IN ({2}) OR F_EXECUTOR_FID LIKE '%/{3}')", (componentCode ?? "").Replace("'", "''"), (data ?? "").Replace("'", "''"), userSessions, userFullID);
+            string userID = "";
+            string orgFilter = "";
+            UserInfo.GetWorkFlowSession(ref userID, ref orgFilter);
+            string wh = string.Format("F_MODULE_FCODE='{0}' AND F_DATA1='{1}' AND F_STATUS='Running' AND (F_EXECUTOR_FID IN ({2}) OR F_EXECUTOR_FID LIKE '%/{3}')", (componentCode ?? "").Replace("'", "''"), (data ?? "").Replace("'", "''"), orgFilter, userID);
             var taskIds = _service.GetTaskRepositoryService().GetTaskID(wh);
             if (taskIds.Length > 0)
             {
@@ -513,9 +512,9 @@ namespace VALRELIO.Workflow.Tasks.Services
         [Generated]
         protected override bool Import(String id, int important)
         {
-            string hSql = string.Format("UPDATE T_WF_TASK SET F_IMPORTANT='{0}' WHERE F_ID='{1}'", important, (id ?? "").Replace("'", "''"));
-            int num = GSqlDataAccess.ExecuteNonQuery("valrelio_workflow", hSql);
-            if (num <= 0)
+            string sql = string.Format("UPDATE T_WF_TASK SET F_IMPORTANT='{0}' WHERE F_ID='{1}'", important, (id ?? "").Replace("'", "''"));
+            int count = GSqlDataAccess.ExecuteNonQuery("valrelio_workflow", sql);
+            if (count <= 0)
             {
                 return false;
             }

@@ -282,9 +282,9 @@ namespace VALRELIO.Workflow.Biz.Processes.JsonDataType
                     ProcessPath processPath;
                     if (ChildPath != null)
                     {
-                        foreach (ProcessPath l in ChildPath)
+                        foreach (ProcessPath childProcessPath in ChildPath)
                         {
-                            processPath = l.GetProcessPathById(id);
+                            processPath = childProcessPath.GetProcessPathById(id);
                             if (processPath != null)
                             {
                                 return processPath;
@@ -302,9 +302,9 @@ namespace VALRELIO.Workflow.Biz.Processes.JsonDataType
             {
                 int iResult;
                 iResult = ChildPath.Count;
-                foreach (ProcessPath l in ChildPath)
+                foreach (ProcessPath childProcessPath in ChildPath)
                 {
-                    iResult += l.GetProcessPathNum();
+                    iResult += childProcessPath.GetProcessPathNum();
                 }
                 return iResult;
             }
