@@ -73,12 +73,12 @@ namespace VALRELIO.Workflow.Processes.Controllers
 		VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject.PagerProcess NewPager=new VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject.PagerProcess();
         List<ProcessEntity> list = new List<ProcessEntity>();
         ProcessEntity pro;
-        foreach (ProcessQuery template in Pager.Entities)
+        foreach (ProcessQuery process in Pager.Entities)
         {
             pro = new ProcessEntity();
-            pro.ProcessID = template.ID;
-            pro.ProcessCode = template.ProcessCode;
-            pro.ProcessName = template.ProcessName.GetValue(SystemInfo.Instance.DefaultCultureKey);
+            pro.ProcessID = process.ID;
+            pro.ProcessCode = process.ProcessCode;
+            pro.ProcessName = process.ProcessName.GetValue(SystemInfo.Instance.DefaultCultureKey);
             list.Add(pro);
         }
         NewPager.TemplateList = list;
@@ -88,7 +88,7 @@ namespace VALRELIO.Workflow.Processes.Controllers
         NewPager.PagerResult.TotalCount = Pager.TotalCount;
         NewPager.PagerResult.OrderKey = Args.PagerSearch.orderKey;
         NewPager.PagerResult.IsAsc = Args.PagerSearch.isAsc;
-        NewPager.PagerResult.PageCount = Convert.ToInt32(Pager.TotalCount / Pager.PageSize) + (Pager.TotalCount % Pager.PageSize == 0 ? 0 : 1);
+        NewPager.PagerResult.PageCount = Pager.TotalCount / Pager.PageSize + (Pager.TotalCount % Pager.PageSize == 0 ? 0 : 1);
         return NewPager;
         
 

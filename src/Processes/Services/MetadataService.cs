@@ -80,7 +80,7 @@ namespace VALRELIO.Workflow.Processes.Services
             //排序后数据总数
             int iTotalCount = AllList.Count;
             //总页数
-            int iPageCount = Convert.ToInt32(iTotalCount / PagerSearch.pageSize) + (iTotalCount % PagerSearch.pageSize == 0 ? 0 : 1);
+            int iPageCount = iTotalCount / PagerSearch.pageSize + (iTotalCount % PagerSearch.pageSize == 0 ? 0 : 1);
             //如果总页数比当前页数停，那么当前页数则变为最大页数
             if (iPageCount <= PagerSearch.pageIndex)
             {

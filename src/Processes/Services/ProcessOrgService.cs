@@ -48,8 +48,8 @@ namespace VALRELIO.Workflow.Processes.Services
     {
         protected override bool Save(SaveArgs Args)
         {
-            IProcessService funProcessService = ServiceFactory.GetService<IProcessService>();
-            var ProcessResult = funProcessService.GetProcessByCode(new VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject.GetProcessByCodeArgs{ processID=-1, processCode=Args.processCode});
+            IProcessService processService = ServiceFactory.GetService<IProcessService>();
+            var ProcessResult = processService.GetProcessByCode(new VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessObject.GetProcessByCodeArgs{ processID=-1, processCode=Args.processCode});
             if (ProcessResult == null)
             {
                 return false;
@@ -59,8 +59,8 @@ namespace VALRELIO.Workflow.Processes.Services
                 throw new VALRELIOWorkflowBizException("000010$READONLY_PROCESS", Args.processCode);
             }
 
-            IProcessVersionService funProcessVersionService = ServiceFactory.GetService<IProcessVersionService>();
-            var ProcessVersionByCodeResult = funProcessVersionService.GetProcessVersionByCode(new VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessVersionByCodeArgs() { id =-1, processCode=Args.processCode, processVer=Args.processVer });
+            IProcessVersionService processVersionService = ServiceFactory.GetService<IProcessVersionService>();
+            var ProcessVersionByCodeResult = processVersionService.GetProcessVersionByCode(new VALRELIO.Workflow.Biz.Processes.JsonDataType.ProcessVersionObject.GetProcessVersionByCodeArgs() { id =-1, processCode=Args.processCode, processVer=Args.processVer });
             if (ProcessVersionByCodeResult == null)
             {
                 return false;
@@ -70,10 +70,10 @@ namespace VALRELIO.Workflow.Processes.Services
                 throw new VALRELIOWorkflowBizException("000011$READONLY_PROCESSVERSION",Args.processCode,Args.processVer);
             }
 
-            IProcessOrgService funProcessOrgService = ServiceFactory.GetService<IProcessOrgService>();
-            Filter funFilter = Filter.Equal("ProcessCode", Args.processCode);
-            funFilter &= Filter.Equal("ProcessVersion", Args.processVer);
-            VALRELIOService.DeleteEntityByFilter(funProcessOrgService, funFilter);
+            IProcessOrgService processOrgService = ServiceFactory.GetService<IProcessOrgService>();
+            Filter filter = Filter.Equal("ProcessCode", Args.processCode);
+            filter &= Filter.Equal("ProcessVersion", Args.processVer);
+            VALRELIOService.DeleteEntityByFilter(processOrgService, filter);
 
             int minFOrgCount = 0;
             if (Args.orgFIDs != null && Args.orgFNames != null && Args.orgScripts != null)
@@ -90,7 +90,7 @@ namespace VALRELIO.Workflow.Processes.Services
                 processorg.OrgFID = Args.orgFIDs[i];
                 processorg.OrgFName = Args.orgFNames[i];
                 processorg.Script = Args.orgScripts[i];
-                funProcessOrgService.InsertEntity(processorg);
+                processOrgService.InsertEntity(processorg);
             }
       
             return true;

@@ -51,8 +51,8 @@ namespace VALRELIO.Workflow.Processes.Services
             // 状态查询
             if (! string.IsNullOrEmpty(Args.searchStatus))
             {
-                Entities.ProcessStatus psVal = (Entities.ProcessStatus)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.ProcessStatus", Args.searchStatus);
-                filter &= Filter.Equal("Status",psVal);   
+                Entities.ProcessStatus status = (Entities.ProcessStatus)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.ProcessStatus", Args.searchStatus);
+                filter &= Filter.Equal("Status",status);   
             }
 
             // 排序
@@ -116,17 +116,17 @@ namespace VALRELIO.Workflow.Processes.Services
 
         protected override Biz.Processes.JsonDataType.ProcessObject.CheckAndDeployResult CheckAndDeploy(Biz.Processes.JsonDataType.ProcessObject.CheckAndDeployArgs Args)
         {
-            IQueryEntityService TaskQueryEntityService =
+            IQueryEntityService instanceQueryService =
                 ServiceFactory.GetService(typeof(Workflow.ProcessInstances.Entities.ProcessInstanceQuery)) as IQueryEntityService;
             // 定义实体过滤：流程编码 和 状态
-            Filter TaskFilter = Filter.Equal("ProcessCode", Args.processCode);
-            TaskFilter &= Filter.Equal("Status", TaskStatus.Running);  //流程实例状态
+            Filter instanceFilter = Filter.Equal("ProcessCode", Args.processCode);
+            instanceFilter &= Filter.Equal("Status", TaskStatus.Running);  //流程实例状态
             Criteria criteria = new Criteria();
-            criteria.SetFilter(TaskFilter);
+            criteria.SetFilter(instanceFilter);
             // 返回结果
             Biz.Processes.JsonDataType.ProcessObject.CheckAndDeployResult result =
                 new Biz.Processes.JsonDataType.ProcessObject.CheckAndDeployResult();
-            int instancecount = TaskQueryEntityService.GetEntityListCount(criteria);
+            int instancecount = instanceQueryService.GetEntityListCount(criteria);
             if (instancecount == 0)
             {
                 UpdateProcessToDeployed(Args.processCode);
@@ -196,23 +196,23 @@ namespace VALRELIO.Workflow.Processes.Services
             {
                 return false;
             }
-            int processVerDeveloping = -1;
+            int developingIndex = -1;
             for (int i = 0; i < processVersions.Count; i++)
             {
                 if (processVersions[i].Status == Processes.Entities.ProcessVersionStatus.Developing)
                 {
-                    processVerDeveloping = i;
+                    developingIndex = i;
                     break;
                 }
             }
-            if (processVerDeveloping != -1)
+            if (developingIndex != -1)
             { 
                 switch (Args.SelType)
                 {
                     case 0:   //废弃当前版本，切换到新版本
                     runtimeService.SetInstanceNewVersionByProcess(new Biz.ProcessInstances.JsonDataType.RuntimeObject.SetInstanceNewVersionByProcessArgs() {
-                            newProcessCode = processVersions[processVerDeveloping].ProcessCode,
-                            processCode =Args.ProcessCode, newProcessVersion = processVersions[processVerDeveloping].ProcessVer
+                            newProcessCode = processVersions[developingIndex].ProcessCode,
+                            processCode =Args.ProcessCode, newProcessVersion = processVersions[developingIndex].ProcessVer
                         });
                         break;
                     case 1:   //停止所有版本实例，继续运行
@@ -235,8 +235,8 @@ namespace VALRELIO.Workflow.Processes.Services
                                     runtimeService.SetInstanceNewVersionByProcess(new Biz.ProcessInstances.JsonDataType.RuntimeObject.SetInstanceNewVersionByProcessArgs() {
                                         processCode = Args.ProcessCode,
                                         sProcessVers = Args.DeployItemList[i].Vers,
-                                        newProcessCode = processVersions[processVerDeveloping].ProcessCode,
-                                        newProcessVersion = processVersions[processVerDeveloping].ProcessVer
+                                        newProcessCode = processVersions[developingIndex].ProcessCode,
+                                        newProcessVersion = processVersions[developingIndex].ProcessVer
                                     });
                                 }
 
@@ -259,8 +259,8 @@ namespace VALRELIO.Workflow.Processes.Services
                                     runtimeService.SetInstanceNewVersionByProcess(new Biz.ProcessInstances.JsonDataType.RuntimeObject.SetInstanceNewVersionByProcessArgs() {
                                         processCode = Args.ProcessCode,
                                         sInstances = Args.DeployItemList[i].Instances,
-                                        newProcessCode = processVersions[processVerDeveloping].ProcessCode,
-                                        newProcessVersion = processVersions[processVerDeveloping].ProcessVer
+                                        newProcessCode = processVersions[developingIndex].ProcessCode,
+                                        newProcessVersion = processVersions[developingIndex].ProcessVer
                                     });
                                 }
 
@@ -275,17 +275,17 @@ namespace VALRELIO.Workflow.Processes.Services
 
         protected override Biz.Processes.JsonDataType.ProcessObject.CheckAndDisableResult CheckAndDisable(Biz.Processes.JsonDataType.ProcessObject.CheckAndDisableArgs Args)
         {
-            IQueryEntityService TaskQueryEntityService =
+            IQueryEntityService instanceQueryService =
                 ServiceFactory.GetService(typeof(Workflow.ProcessInstances.Entities.ProcessInstanceQuery)) as IQueryEntityService;
             // 定义实体过滤：流程编码 和 状态
-            Filter TaskFilter = Filter.Equal("ProcessCode", Args.processCode);
-            TaskFilter &= Filter.Equal("Status", TaskStatus.Running);  //流程实例状态
+            Filter instanceFilter = Filter.Equal("ProcessCode", Args.processCode);
+            instanceFilter &= Filter.Equal("Status", TaskStatus.Running);  //流程实例状态
             Criteria criteria = new Criteria();
-            criteria.SetFilter(TaskFilter);
+            criteria.SetFilter(instanceFilter);
             // 返回结果
             Biz.Processes.JsonDataType.ProcessObject.CheckAndDisableResult result =
                 new Biz.Processes.JsonDataType.ProcessObject.CheckAndDisableResult();
-            int instancecount = TaskQueryEntityService.GetEntityListCount(criteria);
+            int instancecount = instanceQueryService.GetEntityListCount(criteria);
             if (instancecount == 0)
             {
                 UpdateProcessToDisabled(Args.processCode);
@@ -666,7 +666,7 @@ namespace VALRELIO.Workflow.Processes.Services
             {
                 return null;
             }
-            var procssAllStatus = ServiceFactory.GetService<IProcessService>().GetAllProcessStatus(new Biz.Processes.JsonDataType.ProcessObject.GetAllProcessStatusArgs());
+            var allStatus = ServiceFactory.GetService<IProcessService>().GetAllProcessStatus(new Biz.Processes.JsonDataType.ProcessObject.GetAllProcessStatusArgs());
 
             var result = new Biz.Processes.JsonDataType.ProcessObject.GetProcessStatusByBizResult[processList.Count];
             for (int i = 0; i < processList.Count; i++)
@@ -675,11 +675,11 @@ namespace VALRELIO.Workflow.Processes.Services
                 proResult.ProcessCode = processList[i].ProcessCode;
                 proResult.ProcessName = processList[i].ProcessName.GetValue(SystemInfo.Instance.DefaultCultureKey);
                 proResult.StatusCode = processList[i].Status.Value;
-                for (int j = 0; j < procssAllStatus.Length; j++)
+                for (int j = 0; j < allStatus.Length; j++)
                 {
-                    if (procssAllStatus[j].Value == proResult.StatusCode)
+                    if (allStatus[j].Value == proResult.StatusCode)
                     {
-                        proResult.StatusName = procssAllStatus[j].Alias;
+                        proResult.StatusName = allStatus[j].Alias;
                         break;
                     }
                 }

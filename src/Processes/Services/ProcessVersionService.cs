@@ -56,7 +56,7 @@ namespace VALRELIO.Workflow.Processes.Services
 			Filter filter = Filter.Equal("ProcessCode", Args.processCode);
 			if (!string.IsNullOrEmpty(Args.searchStatus))
 			{
-				ProcessVersionStatus status = (ProcessVersionStatus)(object)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.ProcessVersionStatus", Args.searchStatus);
+				ProcessVersionStatus status = (ProcessVersionStatus)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.ProcessVersionStatus", Args.searchStatus);
 				filter &= Filter.Equal("Status", status);
 			}
 			Criteria criteria = new Criteria();
@@ -75,7 +75,7 @@ namespace VALRELIO.Workflow.Processes.Services
 			Filter filter = Filter.Equal("ProcessCode", Args.processCode);
 			if (!string.IsNullOrEmpty(Args.searchStatus))
 			{
-				ProcessVersionStatus status = (ProcessVersionStatus)(object)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.ProcessVersionStatus", Args.searchStatus);
+				ProcessVersionStatus status = (ProcessVersionStatus)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.ProcessVersionStatus", Args.searchStatus);
 				filter &= Filter.Equal("Status", status);
 			}
 			Criteria criteria = new Criteria();
@@ -154,7 +154,7 @@ namespace VALRELIO.Workflow.Processes.Services
 				process.CreatorFullName = userFName;
 				process.CreatorName = userName;
 				process.CreateTime = DateTime.Now;
-				process.Type = (ProcessType)(object)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.ProcessType", Args.processType);
+				process.Type = (ProcessType)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.ProcessType", Args.processType);
 			}
 
 			string oldProcessCode = process.ProcessCode;
@@ -371,10 +371,10 @@ namespace VALRELIO.Workflow.Processes.Services
             Filter filter = Filter.Equal("ID", Args.taskID);
             Criteria criteria = new Criteria();
             criteria.SetFilter(filter);
-            IList task = queryTask.GetEntityList(criteria);
-            if (task.Count == 0)
+            IList tasks = queryTask.GetEntityList(criteria);
+            if (tasks.Count == 0)
                 throw new VALRELIOWorkflowBizException("000003$NOT_FOUND_TASK", Args.taskID);
-            TaskLocusQuery firstTask = task[0] as TaskLocusQuery;
+            TaskLocusQuery firstTask = tasks[0] as TaskLocusQuery;
 
             if (string.IsNullOrEmpty(firstTask.ProcessCode))
                 return null;
@@ -425,23 +425,23 @@ namespace VALRELIO.Workflow.Processes.Services
             TaskLocusQuery parent = null;
 
             // 把taskLocus数据保存到ChildPath中
-            foreach (TaskLocusQuery task2 in taskList)
+            foreach (TaskLocusQuery taskLocus in taskList)
             {
-                if (task2.MessageKind == MessageKind.Message)
+                if (taskLocus.MessageKind == MessageKind.Message)
                     continue;
-                if (task2.Kind == TaskKind.Flow)
+                if (taskLocus.Kind == TaskKind.Flow)
                 {
-                    int index = processCodes.IndexOf(task2.ProcessCode);
-                    int indexVer = processVers.IndexOf(task2.ProcessVersion);
+                    int index = processCodes.IndexOf(taskLocus.ProcessCode);
+                    int indexVer = processVers.IndexOf(taskLocus.ProcessVersion);
                     if (index == -1 || indexVer != index)
                     {
-                        tempVersion = QueryProcessVersion(task2.ProcessCode, task2.ProcessVersion, queryService);
+                        tempVersion = QueryProcessVersion(taskLocus.ProcessCode, taskLocus.ProcessVersion, queryService);
                         tempXml = tempVersion.Diagram;
 
                         processDoc = new XDocument(XDocument.Parse(tempXml));
 
-                        processCodes.Add(task2.ProcessCode);
-                        processVers.Add(task2.ProcessVersion);
+                        processCodes.Add(taskLocus.ProcessCode);
+                        processVers.Add(taskLocus.ProcessVersion);
                         processPKID.Add(tempVersion.ID);
                         processNodes.Add(processDoc.Root.Element("SimpleRoot"));
 
@@ -455,9 +455,9 @@ namespace VALRELIO.Workflow.Processes.Services
                         pp.ProcessVersion = processPKID[index];
                     }
                     if(keyID == pp.TaskID)
-                        keyID = task2.ID;
+                        keyID = taskLocus.ID;
 
-                    pp.TaskID = task2.ID;
+                    pp.TaskID = taskLocus.ID;
 
                 }
                 else
@@ -465,41 +465,41 @@ namespace VALRELIO.Workflow.Processes.Services
                     PathWayNodeTip pt = new PathWayNodeTip();
                     if (!Args.getNode)
                     {
-                        if (task2.ExecutorFullID != null && !task2.ExecutorFullID.EndsWith(".S"))
+                        if (taskLocus.ExecutorFullID != null && !taskLocus.ExecutorFullID.EndsWith(".S"))
                             continue;
-                        pt.SubmitID = task2.CreateTime.ToString("yyyy-MM-dd HH:mm:ss")+task2.CreatorFullID;
-                        pt.SubmitUsr = task2.CreatorName;
-                        pt.SubmitTime = task2.CreateTime;
-                        if (task2.LimitTime != DateTime.MinValue)
-                            pt.LimitTime = task2.LimitTime;
-                        pt.Canceled = task2.Status == VALRELIO.Workflow.Tasks.Entities.TaskStatus.Canceled;
-                        pt.DealUsr = FormatUsrName(task2.ExecutorFullName);
-						pt.DealUsrID = task2.ExecutorFullID;
-                        if (task2.EndTime != DateTime.MinValue)
-                            pt.DealTime = task2.EndTime;
-                        pt.DealResult = task2.Result;
-                        pt.DealRemark = task2.Remark;
+                        pt.SubmitID = taskLocus.CreateTime.ToString("yyyy-MM-dd HH:mm:ss")+taskLocus.CreatorFullID;
+                        pt.SubmitUsr = taskLocus.CreatorName;
+                        pt.SubmitTime = taskLocus.CreateTime;
+                        if (taskLocus.LimitTime != DateTime.MinValue)
+                            pt.LimitTime = taskLocus.LimitTime;
+                        pt.Canceled = taskLocus.Status == VALRELIO.Workflow.Tasks.Entities.TaskStatus.Canceled;
+                        pt.DealUsr = FormatUsrName(taskLocus.ExecutorFullName);
+						pt.DealUsrID = taskLocus.ExecutorFullID;
+                        if (taskLocus.EndTime != DateTime.MinValue)
+                            pt.DealTime = taskLocus.EndTime;
+                        pt.DealResult = taskLocus.Result;
+                        pt.DealRemark = taskLocus.Remark;
                     }
-                    ProcessPath p = processRoot.GetProcessPathById(task2.ParentID);
+                    ProcessPath p = processRoot.GetProcessPathById(taskLocus.ParentID);
                     //容错测试子流程
                     int i = 0;
-                    while (p == null && i <= task2.ParentID - rootTaskID)
+                    while (p == null && i <= taskLocus.ParentID - rootTaskID)
                     {
                         i++;
-                        p = processRoot.GetProcessPathById(task2.ParentID - i);
+                        p = processRoot.GetProcessPathById(taskLocus.ParentID - i);
                     }
                     string parentstatus = p == null ? "" : p.TaskStatus;
                     for (; p!=null && !p.IsProcess; p = p.Parent) ;
                     ProcessPath pathWay = new ProcessPath();
                     pathWay.IsProcess = false;
-                    pathWay.TaskID = task2.ID;
-					pathWay.UnitCode = task2.UnitCode;
-					pathWay.UnitName = task2.UnitName;
-					pathWay.Status = GetProcessPathWayStatus(task2.Status);
+                    pathWay.TaskID = taskLocus.ID;
+					pathWay.UnitCode = taskLocus.UnitCode;
+					pathWay.UnitName = taskLocus.UnitName;
+					pathWay.Status = GetProcessPathWayStatus(taskLocus.Status);
                     if (parent != null && parent.Status == VALRELIO.Workflow.Tasks.Entities.TaskStatus.Transed)
                         pathWay.TaskStatus = VALRELIO.Workflow.Tasks.Entities.TaskStatus.Transed.Value;
                     pathWay.Tip = pt;
-                    pathWay.ParentID = task2.ParentID;
+                    pathWay.ParentID = taskLocus.ParentID;
                     pathWay.Parent = p;
                     pathWay.UnitType = GetNodeTypeById(pathWay.UnitCode, p.ChartXml);
                     pathWay.NodeType = GetToolTipType(pathWay.UnitType);
@@ -510,7 +510,7 @@ namespace VALRELIO.Workflow.Processes.Services
                         pathWay.ParentUnitCode = (string.IsNullOrEmpty(p.ParentUnitCode) ? "" : p.ParentUnitCode+ ".") + p.UnitCode;
                     else
                         pathWay.ParentUnitCode = "";
-                    parent = task2;
+                    parent = taskLocus;
                 }
             }
             
@@ -531,8 +531,7 @@ namespace VALRELIO.Workflow.Processes.Services
 
 		private string GetNodeTypeById(string id, XElement xml)
 		{
-			IEnumerable<XElement> eles = xml.Elements("Item");
-			foreach (XElement ele in eles)
+			foreach (XElement ele in xml.Elements("Item"))
 			{
 				if (ele.Attribute("id").Value == id)
 					return ele.Attribute("type").Value;
@@ -567,13 +566,13 @@ namespace VALRELIO.Workflow.Processes.Services
 			}
 		}
 
-		private ProcessVersionXmlQuery QueryProcessVersion(string processCode, int processVersion, IQueryEntityService serviceProcess = null)
+		private ProcessVersionXmlQuery QueryProcessVersion(string processCode, int processVersion, IQueryEntityService queryService = null)
 		{
 			Filter filter = Filter.Equal("ProcessCode", processCode);
 			filter &= Filter.Equal("ProcessVer", processVersion);
 			Criteria criteria = new Criteria();
 			criteria.SetFilter(filter);
-			IList processes = serviceProcess.GetEntityList(criteria);
+			IList processes = queryService.GetEntityList(criteria);
 			if (processes.Count == 0)
 				throw new VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS", processCode + "|" + processVersion);
 			return processes[0] as ProcessVersionXmlQuery;
@@ -639,11 +638,11 @@ namespace VALRELIO.Workflow.Processes.Services
 
 		protected override ProcessVersion GetProcessVersionByCode(GetProcessVersionByCodeArgs Args)
 		{
-			IProcessVersionService serviceProcess = ServiceFactory.GetService<IProcessVersionService>();
+			IProcessVersionService versionService = ServiceFactory.GetService<IProcessVersionService>();
             ProcessVersion result = null;
 			if (Args.id > 0)
 			{
-				result = serviceProcess.GetEntity(Args.id);
+				result = versionService.GetEntity(Args.id);
 				if (result == null)
 					throw new VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS",Args.id);
 			}
@@ -655,7 +654,7 @@ namespace VALRELIO.Workflow.Processes.Services
 				Criteria criteria = new Criteria();
 				criteria.SetFilter(filter);
 				criteria.AddSortsDesc("ProcessVer");
-				IList<ProcessVersion> processes = serviceProcess.GetEntityList(criteria);
+				IList<ProcessVersion> processes = versionService.GetEntityList(criteria);
 				if (processes == null || processes.Count == 0)
 					throw new VALRELIOWorkflowBizException("000001$NOT_FOUND_PROCESS",Args.processCode + (Args.processVer > 0 ? Args.processVer + "" : ""));
                 result = processes[0];
@@ -672,16 +671,15 @@ namespace VALRELIO.Workflow.Processes.Services
 				filter &= Filter.NotEqual("ID", Args.versionId);
 			Criteria criteria = new Criteria();
 			criteria.SetFilter(filter);
-			int count = service.GetEntityListCount(criteria);
-			return count > 0;
+			return service.GetEntityListCount(criteria) > 0;
 		}
 
 		protected override int[] GetNextProcessVersion(GetNextProcessVersionArgs Args)
 		{
 			int[] versions = new int[Args.iNum];
-			long num = EntityServiceUtils.GetNextSequence("VALRELIO.Workflow.Processes.ProcessVersion.ProcessVer." + Args.processCode, Args.iNum);
+			long firstVersion = EntityServiceUtils.GetNextSequence("VALRELIO.Workflow.Processes.ProcessVersion.ProcessVer." + Args.processCode, Args.iNum);
 			for (int i = 0; i < versions.Length; i++)
-				versions[i] = (int)num + i;
+				versions[i] = (int)firstVersion + i;
 			return versions;
 		}
 

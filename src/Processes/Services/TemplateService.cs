@@ -283,7 +283,7 @@ namespace VALRELIO.Workflow.Processes.Services
                     retObject.PagerResult.PageSize = result.PageSize;
                     retObject.PagerResult.PageIndex = result.PageIndex;
                     retObject.PagerResult.TotalCount = result.TotalCount;
-                    retObject.PagerResult.PageCount = Convert.ToInt32(retObject.PagerResult.TotalCount / retObject.PagerResult.PageSize) + (retObject.PagerResult.TotalCount % retObject.PagerResult.PageSize == 0 ? 0 : 1);
+                    retObject.PagerResult.PageCount = retObject.PagerResult.TotalCount / retObject.PagerResult.PageSize + (retObject.PagerResult.TotalCount % retObject.PagerResult.PageSize == 0 ? 0 : 1);
                 }
                 foreach (Template template in templateList)
                 {
@@ -318,7 +318,7 @@ namespace VALRELIO.Workflow.Processes.Services
                     retObject.PagerResult.PageSize = result.PageSize;
                     retObject.PagerResult.PageIndex = result.PageIndex;
                     retObject.PagerResult.TotalCount = result.TotalCount;
-                    retObject.PagerResult.PageCount = Convert.ToInt32(retObject.PagerResult.TotalCount / retObject.PagerResult.PageSize) + (retObject.PagerResult.TotalCount % retObject.PagerResult.PageSize == 0 ? 0 : 1);
+                    retObject.PagerResult.PageCount = retObject.PagerResult.TotalCount / retObject.PagerResult.PageSize + (retObject.PagerResult.TotalCount % retObject.PagerResult.PageSize == 0 ? 0 : 1);
                 }
                 foreach (TemplateQuery template in templateList)
                 {
@@ -406,7 +406,7 @@ namespace VALRELIO.Workflow.Processes.Services
             retObject.PagerResult.TotalCount = qRet.TotalCount;
             retObject.PagerResult.OrderKey = Args.PagerSearch.orderKey;
             retObject.PagerResult.IsAsc = Args.PagerSearch.isAsc;
-            retObject.PagerResult.PageCount = Convert.ToInt32(qRet.TotalCount / qRet.PageSize)+(qRet.TotalCount%qRet.PageSize==0?0:1);
+            retObject.PagerResult.PageCount = qRet.TotalCount / qRet.PageSize+(qRet.TotalCount%qRet.PageSize==0?0:1);
             return retObject;
         }
 
