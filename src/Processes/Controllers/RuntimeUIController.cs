@@ -46,8 +46,7 @@ namespace VALRELIO.Workflow.Processes.Controllers
 	/// </summary>
 	[VALRELIO.Runtime.WebUI.Direct.UIAction()]
 	public VALRELIO.Workflow.Tasks.TaskControl StartQuery(string id, int version, string data) {
-	IRuntimeService service = VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService<VALRELIO.Workflow.Processes.Services.IRuntimeService>();	var u = service.StartQuery(id, version , "" , data);
-		    return u;
+	IRuntimeService service = VALRELIO.Runtime.Biz.Service.ServiceFactory.GetService<VALRELIO.Workflow.Processes.Services.IRuntimeService>();	return service.StartQuery(id, version , "" , data);
 
 }
 

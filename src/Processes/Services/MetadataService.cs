@@ -256,8 +256,7 @@ namespace VALRELIO.Workflow.Processes.Services
                         IPersistentEntityInfo persistentEntity = engine.TryGetObject<IPersistentEntityInfo>(strFullName);
                         if (persistentEntity != null)
                         {
-                            IPropertyInfo[] iPropertyInfoArray = persistentEntity.GetAllProperties();
-                            foreach (IPropertyInfo property in iPropertyInfoArray)
+                            foreach (IPropertyInfo property in persistentEntity.GetAllProperties())
                             {
                                 if (string.IsNullOrEmpty(Args.strPropertyName) || Args.strPropertyName == property.Name)
                                 {
@@ -285,22 +284,22 @@ namespace VALRELIO.Workflow.Processes.Services
             List<SimpleEntity> lstArguments = new List<SimpleEntity>();
             for (int i = 0; i < eventInfo.Arguments.Count; i++)
             {
-                SimpleEntity simpleArguments = new SimpleEntity();
-                IArgumentInfo arguments = eventInfo.Arguments[i];
+                SimpleEntity simpleArgument = new SimpleEntity();
+                IArgumentInfo argument = eventInfo.Arguments[i];
 
-                if (arguments is IEntityInfo)
+                if (argument is IEntityInfo)
                 {
-                    IEntityInfo entity = arguments as IEntityInfo;
+                    IEntityInfo entity = argument as IEntityInfo;
                     if (entity.EntityKey != null)
                     {
-                        simpleArguments.EntityKeyName = entity.EntityKey.PropertyName;
+                        simpleArgument.EntityKeyName = entity.EntityKey.PropertyName;
                     }
                 }
-                simpleArguments.Name = arguments.Name;
-                simpleArguments.Alias = arguments.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
-                simpleArguments.Type = arguments.DataType.ToString();
-                simpleArguments.Description = arguments.Description.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
-                lstArguments.Add(simpleArguments);
+                simpleArgument.Name = argument.Name;
+                simpleArgument.Alias = argument.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
+                simpleArgument.Type = argument.DataType.ToString();
+                simpleArgument.Description = argument.Description.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
+                lstArguments.Add(simpleArgument);
             }
             simpleEvent.Arguments = lstArguments;
         }
@@ -340,13 +339,12 @@ namespace VALRELIO.Workflow.Processes.Services
                         IPersistentEntityInfo persistentEntity = engine.TryGetObject<IPersistentEntityInfo>(strFullName);
                         if (persistentEntity != null)
                         {
-                            IEventInfo[] iPropertyInfoArray = persistentEntity.GetAllEvents();
-                            foreach (IEventInfo property in iPropertyInfoArray)
+                            foreach (IEventInfo eventInfo in persistentEntity.GetAllEvents())
                             {
-                                if (string.IsNullOrEmpty(Args.strEventName) || Args.strEventName == property.Name)
+                                if (string.IsNullOrEmpty(Args.strEventName) || Args.strEventName == eventInfo.Name)
                                 {
                                     SimpleEntity simpleEntity = new SimpleEntity();
-                                    this.SetEntityEvent(property, simpleEntity, strFullName);
+                                    this.SetEntityEvent(eventInfo, simpleEntity, strFullName);
                                     listSimpleEntity.Add(simpleEntity);
                                 }
                             }
@@ -373,22 +371,22 @@ namespace VALRELIO.Workflow.Processes.Services
             List<SimpleEntity> lstArguments = new List<SimpleEntity>();
             for (int i = 0; i < operation.Arguments.Count; i++)
             {
-                IArgumentInfo arguments = operation.Arguments[i];
-                SimpleEntity simpleArguments = new SimpleEntity();
+                IArgumentInfo argument = operation.Arguments[i];
+                SimpleEntity simpleArgument = new SimpleEntity();
 
-                if (arguments is IEntityInfo)
+                if (argument is IEntityInfo)
                 {
-                    IEntityInfo entity = arguments as IEntityInfo;
+                    IEntityInfo entity = argument as IEntityInfo;
                     if (entity.EntityKey != null)
                     {
-                        simpleArguments.EntityKeyName = entity.EntityKey.PropertyName;
+                        simpleArgument.EntityKeyName = entity.EntityKey.PropertyName;
                     }
                 }
-                simpleArguments.Name = arguments.Name;
-                simpleArguments.Alias = arguments.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
-                simpleArguments.Type = arguments.DataType.ToString();
-                simpleArguments.Description = arguments.Description.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
-                lstArguments.Add(simpleArguments);
+                simpleArgument.Name = argument.Name;
+                simpleArgument.Alias = argument.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
+                simpleArgument.Type = argument.DataType.ToString();
+                simpleArgument.Description = argument.Description.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
+                lstArguments.Add(simpleArgument);
             }
             simpleOperation.Arguments = lstArguments;
         }
@@ -428,13 +426,12 @@ namespace VALRELIO.Workflow.Processes.Services
                         IPersistentEntityInfo persistentEntity = engine.TryGetObject<IPersistentEntityInfo>(strFullName);
                         if (persistentEntity != null)
                         {
-                            IOperationInfo[] iPropertyInfoArray = persistentEntity.GetAllOperations();
-                            foreach (IOperationInfo property in iPropertyInfoArray)
+                            foreach (IOperationInfo operation in persistentEntity.GetAllOperations())
                             {
-                                if (string.IsNullOrEmpty(Args.strOperationName) || Args.strOperationName == property.Name)
+                                if (string.IsNullOrEmpty(Args.strOperationName) || Args.strOperationName == operation.Name)
                                 {
                                     SimpleEntity simpleEntity = new SimpleEntity();
-                                    this.SetEntityOperation(property, simpleEntity ,strFullName);
+                                    this.SetEntityOperation(operation, simpleEntity ,strFullName);
                                     listSimpleEntity.Add(simpleEntity);
                                 }
                             }
@@ -631,7 +628,7 @@ namespace VALRELIO.Workflow.Processes.Services
             for (int i = 0; i < BizEntity.DetailEntities.Count; i++)
             {
                 SimpleEntity entity = new SimpleEntity();
-                BizSetEntity(BizEntity.DetailEntities[i], entity);
+                SetBizEntity(BizEntity.DetailEntities[i], entity);
                 entity.DetailEntities = GetDetailEntities(BizEntity.DetailEntities[i]);
                 Entities.Add(entity);
             }
@@ -641,7 +638,7 @@ namespace VALRELIO.Workflow.Processes.Services
         /// <summary>
         /// 设置节点
         /// </summary>
-        private void BizSetEntity(IBizEntityInfo bizEntity, SimpleEntity entity)
+        private void SetBizEntity(IBizEntityInfo bizEntity, SimpleEntity entity)
         {
             entity.Alias = bizEntity.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
             entity.Name = bizEntity.Namespace + "." + bizEntity.Name;
@@ -653,20 +650,20 @@ namespace VALRELIO.Workflow.Processes.Services
             IMetadataService metadataService = ServiceFactory.GetService<IMetadataService>();
             IMetadataEngine engine = MetadataHelper.GetEngine();
             BizFormInfo bizFormInfo = engine.TryGetObject<BizFormInfo>(Args.fullCode);
-            BizComponent bizCCM = new BizComponent();
+            BizComponent bizComponent = new BizComponent();
             if (bizFormInfo == null)
             {
-                return bizCCM;
+                return bizComponent;
             }
             if (bizFormInfo.ExtData.HasExtendData("ProcessXML"))
             {
-                bizCCM.ProcessXml = bizFormInfo.ExtData.GetValue("ProcessXML");
+                bizComponent.ProcessXml = bizFormInfo.ExtData.GetValue("ProcessXML");
             }
-            bizCCM.Name =  bizFormInfo.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
+            bizComponent.Name =  bizFormInfo.Alias.GetValue(Runtime.Core.SystemInfo.Instance.DefaultCulture);
             SimpleEntity Entity = new SimpleEntity();
-            BizSetEntity(bizFormInfo.MasterEntity, Entity);
+            SetBizEntity(bizFormInfo.MasterEntity, Entity);
             Entity.DetailEntities = GetDetailEntities(bizFormInfo.MasterEntity);
-            bizCCM.MasterEntity = Entity;
+            bizComponent.MasterEntity = Entity;
             List<BizComponent.Page> Pages = new List<BizComponent.Page>();
             if (bizFormInfo.Pages != null)
             {
@@ -678,7 +675,7 @@ namespace VALRELIO.Workflow.Processes.Services
                     Pages.Add(page);
                 }
             }
-            bizCCM.Pages = Pages;
+            bizComponent.Pages = Pages;
             List<BizComponent.Activity> activitys = new List<BizComponent.Activity>();
             if (bizFormInfo.Activities != null)
             {
@@ -755,7 +752,7 @@ namespace VALRELIO.Workflow.Processes.Services
                 }
                
             }
-            bizCCM.Activitys = activitys;
+            bizComponent.Activitys = activitys;
             if (bizFormInfo.Events != null)
             {
                 List<SimpleEntity> LsSimpleEntity = new List<SimpleEntity>();
@@ -763,14 +760,14 @@ namespace VALRELIO.Workflow.Processes.Services
                 {
                     if (bizFormInfo.Events[i].TargetEvent != null)
                     {
-                        SimpleEntity SimpleEntity= new SimpleEntity();
-                        this.SetEntityEvent(bizFormInfo.Events[i].TargetEvent, SimpleEntity, Args.fullCode);
-                        LsSimpleEntity.Add(SimpleEntity);
+                        SimpleEntity simpleEvent= new SimpleEntity();
+                        this.SetEntityEvent(bizFormInfo.Events[i].TargetEvent, simpleEvent, Args.fullCode);
+                        LsSimpleEntity.Add(simpleEvent);
                     }
                 }
-                bizCCM.EntityEvents = LsSimpleEntity;
+                bizComponent.EntityEvents = LsSimpleEntity;
             }
-            return bizCCM;
+            return bizComponent;
         }
     }
 }

@@ -58,10 +58,10 @@ namespace VALRELIO.Workflow.Processes.Services
             GroupFilter groupFilter = Filter.Group(GroupFilterType.And);
             if (Args.getSystem)
             {
-                GroupFilter glb = Filter.Group(GroupFilterType.Or);
-                glb.AddFilter(Filter.Equal("ModuleFullCode", Args.moduleFullCode) | Filter.Like("ModuleFullCode", Args.moduleFullCode + ".%"));
-                glb.AddFilter(Filter.IsNull("ModuleFullCode"));
-                groupFilter.AddFilter(glb);
+                GroupFilter orFilter = Filter.Group(GroupFilterType.Or);
+                orFilter.AddFilter(Filter.Equal("ModuleFullCode", Args.moduleFullCode) | Filter.Like("ModuleFullCode", Args.moduleFullCode + ".%"));
+                orFilter.AddFilter(Filter.IsNull("ModuleFullCode"));
+                groupFilter.AddFilter(orFilter);
             }
             else
             {
@@ -220,15 +220,15 @@ namespace VALRELIO.Workflow.Processes.Services
                 }
                 else
                 {
-                    GroupFilter glb = Filter.Group(GroupFilterType.Or);
+                    GroupFilter orFilter = Filter.Group(GroupFilterType.Or);
                     for (int i = 0; i < kindArgs.Length; i++)
                     {
                         if (kindArgs[i] == "") continue;
                         TemplateKind kind = (TemplateKind)EnumFactory.ValueOf("VALRELIO.Workflow.Processes.TemplateKind", kindArgs[i]);
-                        glb.AddFilter(Filter.Equal("Kind", kind));
+                        orFilter.AddFilter(Filter.Equal("Kind", kind));
                     }
-                    if (glb.Count > 0)
-                        groupFilter.AddFilter(glb);
+                    if (orFilter.Count > 0)
+                        groupFilter.AddFilter(orFilter);
                 }
             }
             if (!string.IsNullOrEmpty(Args.PagerSearch.searchKeyWord))
@@ -288,14 +288,14 @@ namespace VALRELIO.Workflow.Processes.Services
                 foreach (Template template in templateList)
                 {
                     EntityServiceUtils.ExpandLobProperties(service.DataSourceName, template, "Content", "Args", "Description");
-                    TemplateResult oTemp = new TemplateResult();
-                    oTemp.ID = template.ID;
-                    oTemp.Name = template.Name;
-                    oTemp.ActivityType = template.ActivityType;
-                    oTemp.Description = template.Description;
-                    oTemp.Args = template.Args;
-                    oTemp.Content = template.Content;
-                    list.Add(oTemp);
+                    TemplateResult templateResult = new TemplateResult();
+                    templateResult.ID = template.ID;
+                    templateResult.Name = template.Name;
+                    templateResult.ActivityType = template.ActivityType;
+                    templateResult.Description = template.Description;
+                    templateResult.Args = template.Args;
+                    templateResult.Content = template.Content;
+                    list.Add(templateResult);
                 }
             }
             else
@@ -322,12 +322,12 @@ namespace VALRELIO.Workflow.Processes.Services
                 }
                 foreach (TemplateQuery template in templateList)
                 {
-                    TemplateResult oTemp = new TemplateResult();
-                    oTemp.ID = template.ID;
-                    oTemp.Name = template.Name;
-                    oTemp.ActivityType = template.ActivityType;
-                    oTemp.Description = template.Description;
-                    list.Add(oTemp);
+                    TemplateResult templateResult = new TemplateResult();
+                    templateResult.ID = template.ID;
+                    templateResult.Name = template.Name;
+                    templateResult.ActivityType = template.ActivityType;
+                    templateResult.Description = template.Description;
+                    list.Add(templateResult);
                 }
             }
             #endregion
@@ -383,30 +383,30 @@ namespace VALRELIO.Workflow.Processes.Services
                 else
                     criteria.AddSortsDesc("ID");
             }
-            IPagedList<TemplateQuery> qRet = service.GetPagedEntityList(criteria, Args.PagerSearch.pageSize, Args.PagerSearch.pageIndex, Args.PagerSearch.needCount) as IPagedList<TemplateQuery>;
+            IPagedList<TemplateQuery> pagedList = service.GetPagedEntityList(criteria, Args.PagerSearch.pageSize, Args.PagerSearch.pageIndex, Args.PagerSearch.needCount) as IPagedList<TemplateQuery>;
             PagerGridTemplate retObject = new PagerGridTemplate();
-            List<TemplateGridResult> tempList = new List<TemplateGridResult>();
-            foreach (TemplateQuery temp in qRet.Entities)
+            List<TemplateGridResult> templateList = new List<TemplateGridResult>();
+            foreach (TemplateQuery template in pagedList.Entities)
             {
-                TemplateGridResult oTemp = new TemplateGridResult();
-                oTemp.ID = temp.ID;
-                oTemp.Name = temp.Name;
-                oTemp.ActivityType = temp.ActivityType;
-                oTemp.Description = temp.Description;
-                oTemp.CreatorName = temp.CreatorName;
-                oTemp.CreateTime = temp.CreateTime.ToString("yyyy-MM-dd HH:mm:ss");
-                oTemp.LastModifierName = temp.LastModifierName;
-                oTemp.LastModifyTime = temp.LastModifyTime.ToString("yyyy-MM-dd HH:mm:ss");
-                tempList.Add(oTemp);
+                TemplateGridResult templateResult = new TemplateGridResult();
+                templateResult.ID = template.ID;
+                templateResult.Name = template.Name;
+                templateResult.ActivityType = template.ActivityType;
+                templateResult.Description = template.Description;
+                templateResult.CreatorName = template.CreatorName;
+                templateResult.CreateTime = template.CreateTime.ToString("yyyy-MM-dd HH:mm:ss");
+                templateResult.LastModifierName = template.LastModifierName;
+                templateResult.LastModifyTime = template.LastModifyTime.ToString("yyyy-MM-dd HH:mm:ss");
+                templateList.Add(templateResult);
             }
-            retObject.TemplateList = tempList;
+            retObject.TemplateList = templateList;
             retObject.PagerResult = new PagerResultArgs();
-            retObject.PagerResult.PageSize = qRet.PageSize;
-            retObject.PagerResult.PageIndex = qRet.PageIndex;
-            retObject.PagerResult.TotalCount = qRet.TotalCount;
+            retObject.PagerResult.PageSize = pagedList.PageSize;
+            retObject.PagerResult.PageIndex = pagedList.PageIndex;
+            retObject.PagerResult.TotalCount = pagedList.TotalCount;
             retObject.PagerResult.OrderKey = Args.PagerSearch.orderKey;
             retObject.PagerResult.IsAsc = Args.PagerSearch.isAsc;
-            retObject.PagerResult.PageCount = qRet.TotalCount / qRet.PageSize+(qRet.TotalCount%qRet.PageSize==0?0:1);
+            retObject.PagerResult.PageCount = pagedList.TotalCount / pagedList.PageSize+(pagedList.TotalCount%pagedList.PageSize==0?0:1);
             return retObject;
         }
 
@@ -417,22 +417,22 @@ namespace VALRELIO.Workflow.Processes.Services
         /// <returns></returns>
         protected override EnumDataType[] GetAllTemplateKind(JsonDataType.TemplateObject.GetAllTemplateKindArgs Args)
         {
-            List<EnumDataType> ktypes = new List<EnumDataType>();
-            IMetadataEngine metaservice = MetadataHelper.GetEngine();
-            VALRELIO.Runtime.Metadata.Model.Enums.IEnumInfo configKind = (VALRELIO.Runtime.Metadata.Model.Enums.IEnumInfo)metaservice.TryGetObject("VALRELIO.Workflow.Processes.TemplateKind");
-            if (configKind != null)
+            List<EnumDataType> kinds = new List<EnumDataType>();
+            IMetadataEngine engine = MetadataHelper.GetEngine();
+            VALRELIO.Runtime.Metadata.Model.Enums.IEnumInfo enumInfo = (VALRELIO.Runtime.Metadata.Model.Enums.IEnumInfo)engine.TryGetObject("VALRELIO.Workflow.Processes.TemplateKind");
+            if (enumInfo != null)
             {
-                for (int i = 0; i < configKind.Items.Count; i++)
+                for (int i = 0; i < enumInfo.Items.Count; i++)
                 {
-                    EnumDataType tp = new EnumDataType();
-                    tp.Name = configKind.Items[i].Name;
-                    tp.Alias = configKind.Items[i].Alias.GetValue(SystemInfo.Instance.DefaultCulture);
-                    tp.Value = configKind.Items[i].Value;
-                    tp.Description = configKind.Items[i].Description.GetValue(SystemInfo.Instance.DefaultCulture);
-                    ktypes.Add(tp);
+                    EnumDataType item = new EnumDataType();
+                    item.Name = enumInfo.Items[i].Name;
+                    item.Alias = enumInfo.Items[i].Alias.GetValue(SystemInfo.Instance.DefaultCulture);
+                    item.Value = enumInfo.Items[i].Value;
+                    item.Description = enumInfo.Items[i].Description.GetValue(SystemInfo.Instance.DefaultCulture);
+                    kinds.Add(item);
                 }
             }
-            return ktypes.ToArray();
+            return kinds.ToArray();
         }
     }
 }
